@@ -1,0 +1,54 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Counts near misses for Car3 and saves the count under NEARMISS for the results screen, the same
+/// key as the other cars.
+/// </summary>
+public class NearMissC3 : MonoBehaviour
+{
+    /// <summary>
+    /// Static, so Start must reset it or the count would carry over between runs.
+    /// </summary>
+    private static int nearMissPoints = 0;
+
+    public Text nearMissPointsText;
+    public GameObject car3;
+    private Car3Script car3script;
+    public GameObject nearMissUp;
+    public AudioSource audioClip;
+
+    void Start()
+    {
+        nearMissPoints = 0;
+        // car3script stays unset if car3 is inactive at Start, and the trigger check then has no
+        // car to read.
+        if (car3.activeSelf)
+        {
+            car3script = car3.GetComponent<Car3Script>();
+        }
+    }
+
+    void Update() { }
+
+    void OnTriggerEnter(Collider other)
+    {
+        // Only enemy cars passed at 90 km/h or more count.
+        if (car3script.speedKPH >= 90f && other.CompareTag("EnemyCar"))
+        {
+            audioClip.Play();
+            nearMissUp.SetActive(true);
+            nearMissPoints++;
+            nearMissPointsText.text = nearMissPoints.ToString();
+            PlayerPrefs.SetInt("NEARMISS", nearMissPoints);
+            // Each near miss adds 0.01 to the bar only while it is at 0.49 or below, so the bar
+            // tops out just above 0.5.
+            if (car3script._bar.fillAmount <= 0.49)
+            {
+                car3script._bar.fillAmount = car3script._bar.fillAmount + 0.01f;
+            }
+            else return;
+        }
+    }
+}
