@@ -95,9 +95,7 @@ public class Car4Script : MonoBehaviour
         {
             
             timeLeftPanel.SetActive(true);            
-            // SpawnTime is never started, so stopping it here has no effect and no time-bonus
-            // pickups spawn.
-            StopCoroutine(SpawnTime());
+            StartCoroutine(SpawnTime());
         }
         if (way == "FreeRide")
         {
