@@ -166,15 +166,15 @@ public class Car2UpgradeScript : MonoBehaviour
 
 
 
-		// A missing or non-positive price falls back to 1500, under this key name.
-		if (PlayerPrefs.GetFloat("BRAKINGINITPRICEC1") <= 0)
+		// A missing or non-positive price falls back to 1500.
+		if (PlayerPrefs.GetFloat("BRAKINGINITPRICEC2") <= 0)
 		{
 			BRAKINGINITPRICEC1 = 1500;
 			BrakePriceText.text = BRAKINGINITPRICEC1.ToString ();
 		}
 		else
 		{
-			BrakePriceText.text = PlayerPrefs.GetFloat("BRAKINGINITPRICEC1").ToString ();
+			BrakePriceText.text = PlayerPrefs.GetFloat("BRAKINGINITPRICEC2").ToString ();
 			BRAKINGINITPRICEC1 = float.Parse (BrakePriceText.text.ToString());
 		}
 
@@ -500,7 +500,7 @@ public class Car2UpgradeScript : MonoBehaviour
 
 
 			PlayerPrefs.SetFloat ("MAXBRAKINGC2", MaxBrakingvalue);
-			PlayerPrefs.SetFloat("BRAKINGINITPRICEC1", BRAKINGINITPRICEC1);
+			PlayerPrefs.SetFloat("BRAKINGINITPRICEC2", BRAKINGINITPRICEC1);
 			PlayerPrefs.SetInt("COINS", coins);
 
 
