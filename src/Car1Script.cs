@@ -160,6 +160,7 @@ public class Car1Script : MonoBehaviour
         currentVelocity = PlayerPrefs.GetFloat("currv");
         initialVelocity = 2;
         isPaused = false;
+        isDead = false;
      }
      else
      {

@@ -324,7 +324,7 @@ public class Car2Script : MonoBehaviour
         // The cast happens before the division, so the result is an integer division. For example,
         // 7300 gives 2, and any value below 3600 gives 0.
         distance = (int)dist / 3600;
-        PlayerPrefs.SetInt("DISTANCE", distance);
+        PlayerPrefs.SetFloat("DISTANCE", distance);
         distanceText.text = distance.ToString("F1");
     }
 

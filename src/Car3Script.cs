@@ -221,7 +221,7 @@ public class Car3Script : MonoBehaviour
         // of 7200 units shows as 2. The "F1" format then always prints a .0, because distance is
         // an int.
         distance = (int)(tmpDistance / 3600);
-        PlayerPrefs.SetInt("DISTANCE", distance);
+        PlayerPrefs.SetFloat("DISTANCE", distance);
         distanceText.text = distance.ToString("F1");
     }
 

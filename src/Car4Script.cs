@@ -158,7 +158,7 @@ public class Car4Script : MonoBehaviour
         // The integer cast happens before the division, so distance drops to 0 below 3600 units.
         // Example: 7300 units gives 2. With "F1" an int still shows no decimal.
         distance = (int)(currentDistance) / 3600;
-        PlayerPrefs.SetInt("DISTANCE", distance);
+        PlayerPrefs.SetFloat("DISTANCE", distance);
         distanceText.text = distance.ToString("F1");
     }
 

@@ -111,14 +111,11 @@ public class ModeSelectionScript : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// OneWay writes no WAY, so it relies on the WAY key having been cleared, as the results screen
-    /// does when going home.
-    /// </summary>
     public void OneWay()
     {
         activeImg1.SetActive(true);
         audioClip.Play();
+        PlayerPrefs.SetString("WAY", "OneWay");
         // City, Desert, Winter and Village load build indexes 4, 7, 8 and 9; any other stage loads
         // nothing but still marks the button.
         if (stage == "City")

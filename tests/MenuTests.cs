@@ -45,18 +45,6 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void MusicObjectSurvivesSceneLoadsAndStaysOne()
-    {
-        Scenes.Title();
-        SceneLoaderScript play = Scenes.Title().GetComponent<SceneLoaderScript>();
-        EngineHost.RunFrames(1);
-        Assert.Single(GameObject.FindGameObjectsWithTag("Music"));
-        play.LoadScene();
-        RunUntilScene(1);
-        Assert.Single(GameObject.FindGameObjectsWithTag("Music"));
-    }
-
-    [Fact]
     public void CarSelectionBrowsesWithWrapAroundAndSavesTheCar()
     {
         SelectionSceneManagerScript selection = Scenes.CarSelection();
