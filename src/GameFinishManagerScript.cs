@@ -84,10 +84,13 @@ public class GameFinishManagerScript : MonoBehaviour
         coins = ((int) score /100) + nearMissCoins + distanceCoins;
         coinsText.text = coins.ToString();
 
-        // Coins are added to the saved total every time this scene starts, so reopening it with
-        // the same saved run values pays out again.
+        // Coins are added to the saved total, and the run values paid are cleared so that a run is
+        // paid once.
         currentCoins = coins + savedCoins;
         PlayerPrefs.SetInt("COINS", currentCoins);
+        PlayerPrefs.DeleteKey("SCORE");
+        PlayerPrefs.DeleteKey("NEARMISS");
+        PlayerPrefs.DeleteKey("DISTANCE");
 
         // CHS defaults to 0 when unset, so the first positive score becomes the best score.
         currentHighScore = PlayerPrefs.GetFloat("CHS");
