@@ -49,7 +49,7 @@ public static class Program
         Car1Script car = city.cars[0].GetComponent<Car1Script>();
         Console.WriteLine("City: Car1 switched on " + city.cars[0].activeSelf);
         car.PointerEnterAccelerator();
-        for (int second = 2; second <= 8; second += 2)
+        for (int second = 2; second <= 10; second += 2)
         {
             EngineHost.RunSeconds(2);
             Console.WriteLine("  after " + second + " s: speed " + car.speedText.text + " km/h, score " + car.scoreText.text + ", distance " + car.distanceText.text + ", traffic " + GameObject.FindGameObjectsWithTag("EnemyCar").Length);
