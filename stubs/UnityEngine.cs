@@ -341,12 +341,35 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-        public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-        public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-        public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
-        public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-        public static Vector3 down { get { return new Vector3(0, -1, 0); } }
+        public static Vector3 zero
+        {
+            get { return new Vector3(0, 0, 0); }
+        }
+
+        public static Vector3 forward
+        {
+            get { return new Vector3(0, 0, 1); }
+        }
+
+        public static Vector3 right
+        {
+            get { return new Vector3(1, 0, 0); }
+        }
+
+        public static Vector3 left
+        {
+            get { return new Vector3(-1, 0, 0); }
+        }
+
+        public static Vector3 up
+        {
+            get { return new Vector3(0, 1, 0); }
+        }
+
+        public static Vector3 down
+        {
+            get { return new Vector3(0, -1, 0); }
+        }
 
         public float magnitude
         {
@@ -358,11 +381,30 @@ namespace UnityEngine
             return (a - b).magnitude;
         }
 
-        public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-        public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public static Vector3 operator *(float d, Vector3 a) { return a * d; }
-        public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+        public static Vector3 operator +(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        }
+
+        public static Vector3 operator -(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+        }
+
+        public static Vector3 operator *(Vector3 a, float d)
+        {
+            return new Vector3(a.x * d, a.y * d, a.z * d);
+        }
+
+        public static Vector3 operator *(float d, Vector3 a)
+        {
+            return a * d;
+        }
+
+        public static Vector3 operator /(Vector3 a, float d)
+        {
+            return new Vector3(a.x / d, a.y / d, a.z / d);
+        }
 
         public override string ToString()
         {
@@ -538,17 +580,46 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public static void SetInt(string key, int value) { values[key] = value; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void SetString(string key, string value) { values[key] = value; }
+        public static void SetInt(string key, int value)
+        {
+            values[key] = value;
+        }
+
+        public static void SetFloat(string key, float value)
+        {
+            values[key] = value;
+        }
+
+        public static void SetString(string key, string value)
+        {
+            values[key] = value;
+        }
 
         // A missing key, or one that holds another type, reads as 0, 0f or "".
-        public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
-        public static float GetFloat(string key) { return values.TryGetValue(key, out object v) && v is float f ? f : 0f; }
-        public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string s ? s : ""; }
+        public static int GetInt(string key)
+        {
+            return values.TryGetValue(key, out object v) && v is int i ? i : 0;
+        }
 
-        public static void DeleteKey(string key) { values.Remove(key); }
-        public static void DeleteAll() { values.Clear(); }
+        public static float GetFloat(string key)
+        {
+            return values.TryGetValue(key, out object v) && v is float f ? f : 0f;
+        }
+
+        public static string GetString(string key)
+        {
+            return values.TryGetValue(key, out object v) && v is string s ? s : "";
+        }
+
+        public static void DeleteKey(string key)
+        {
+            values.Remove(key);
+        }
+
+        public static void DeleteAll()
+        {
+            values.Clear();
+        }
     }
 
     public static class Debug
@@ -628,8 +699,15 @@ namespace UnityEngine
     {
         public bool isPlaying { get; private set; }
 
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play()
+        {
+            isPlaying = true;
+        }
+
+        public void Stop()
+        {
+            isPlaying = false;
+        }
     }
 
     /// <summary>

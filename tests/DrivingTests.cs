@@ -48,11 +48,9 @@ public class DrivingTests : EngineTest
     [Fact]
     public void TheGameSceneSwitchesOnTheChosenCarAndTheMenuMusicStops()
     {
-        Scenes.Title();
-        EngineHost.RunFrames(1);
+        Started(Scenes.Title());
         PlayerPrefs.SetInt("CarNumber", 2);
-        stage = Scenes.City();
-        EngineHost.RunFrames(1);
+        stage = Started(Scenes.City());
         Assert.Equal(new[] { false, false, true, false }, stage.cars.Select(c => c.activeSelf));
         EngineHost.RunFrames(1);
         Assert.Empty(GameObject.FindGameObjectsWithTag("Music"));
@@ -84,8 +82,7 @@ public class DrivingTests : EngineTest
 
         car.NoBtn();
         RunUntilScene(6);
-        GameFinishManagerScript results = Scenes.Results();
-        EngineHost.RunFrames(1);
+        GameFinishManagerScript results = Started(Scenes.Results());
         Assert.Equal(((int)distance).ToString(), results.distanceText.text);
         Assert.Equal(((int)distance * 5).ToString(), results.distanceCoinsText.text);
     }
@@ -306,8 +303,7 @@ public class DrivingTests : EngineTest
         Assert.Equal("TwoWay", PlayerPrefs.GetString("WAY"));
 
         PlayerPrefs.SetString("MODE", "City");
-        ModeSelectionScript modes = Scenes.ModeSelection();
-        EngineHost.RunFrames(1);
+        ModeSelectionScript modes = Started(Scenes.ModeSelection());
         modes.OneWay();
         Assert.Equal("OneWay", PlayerPrefs.GetString("WAY"));
         RunUntilScene(4);

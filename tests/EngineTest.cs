@@ -37,6 +37,15 @@ public abstract class EngineTest
         Assert.Equal(index, loads.LastOrDefault(-1));
     }
 
+    /// <summary>
+    /// The scene's object once a frame has started it.
+    /// </summary>
+    protected static T Started<T>(T scene)
+    {
+        EngineHost.RunFrames(1);
+        return scene;
+    }
+
     protected void PressEscape()
     {
         EngineHost.PressKey(KeyCode.Escape);

@@ -8,8 +8,7 @@ public class MenuTests : EngineTest
     {
         PlayerPrefs.SetInt("COINS", 120);
         PlayerPrefs.SetFloat("CHS", 3400.5f);
-        TitleSceneManagerScript title = Scenes.Title();
-        EngineHost.RunFrames(1);
+        TitleSceneManagerScript title = Started(Scenes.Title());
         Assert.Equal("120", title.coinsText.text);
         Assert.Equal("3400.5", title.highScoreText.text);
 
@@ -32,8 +31,7 @@ public class MenuTests : EngineTest
     [Fact]
     public void LoadingButtonShowsThePanelFillsTheBarAndLoadsItsScene()
     {
-        SceneLoaderScript play = Scenes.Title().GetComponent<SceneLoaderScript>();
-        EngineHost.RunFrames(1);
+        SceneLoaderScript play = Started(Scenes.Title().GetComponent<SceneLoaderScript>());
         play.LoadScene();
         Assert.True(play.loadingPanel.activeSelf);
         Assert.True(play.audioClip.isPlaying);
@@ -47,8 +45,7 @@ public class MenuTests : EngineTest
     [Fact]
     public void CarSelectionBrowsesWithWrapAroundAndSavesTheCar()
     {
-        SelectionSceneManagerScript selection = Scenes.CarSelection();
-        EngineHost.RunFrames(1);
+        SelectionSceneManagerScript selection = Started(Scenes.CarSelection());
         Assert.True(selection.Car1Panel.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("CarNumber"));
 
@@ -77,8 +74,7 @@ public class MenuTests : EngineTest
     [Fact]
     public void NextShowsNotPurchasedForALockedCarAndGoesOnForAnOwnedOne()
     {
-        SelectionSceneManagerScript selection = Scenes.CarSelection();
-        EngineHost.RunFrames(1);
+        SelectionSceneManagerScript selection = Started(Scenes.CarSelection());
         selection.Forward();
         EngineHost.RunFrames(1);
         selection.Next();
@@ -96,8 +92,7 @@ public class MenuTests : EngineTest
     [Fact]
     public void UpgradeTogglesTheCarsPanelAndOpensNoneForALockedCar()
     {
-        SelectionSceneManagerScript selection = Scenes.CarSelection();
-        EngineHost.RunFrames(1);
+        SelectionSceneManagerScript selection = Started(Scenes.CarSelection());
         selection.Upgrade();
         Assert.True(selection.Car1UpgradePanel.activeSelf);
         selection.Upgrade();
@@ -120,8 +115,7 @@ public class MenuTests : EngineTest
     [Fact]
     public void BackClosesAnOpenUpgradePanelFirstThenGoesToTheTitle()
     {
-        SelectionSceneManagerScript selection = Scenes.CarSelection();
-        EngineHost.RunFrames(1);
+        SelectionSceneManagerScript selection = Started(Scenes.CarSelection());
         selection.Upgrade();
         selection.Back();
         Assert.False(selection.Car1UpgradePanel.activeSelf);
@@ -130,8 +124,7 @@ public class MenuTests : EngineTest
         selection.Back();
         RunUntilScene(0);
 
-        selection = Scenes.CarSelection();
-        EngineHost.RunFrames(1);
+        selection = Started(Scenes.CarSelection());
         selection.BuyCoins();
         Assert.True(selection.buyCoinsPanel.activeSelf);
     }
@@ -140,8 +133,7 @@ public class MenuTests : EngineTest
     public void BuyingACarTakesItsPriceSavesTheUnlockAndRefreshesEveryCoinLabel()
     {
         PlayerPrefs.SetInt("COINS", 2500);
-        SelectionSceneManagerScript selection = Scenes.CarSelection();
-        EngineHost.RunFrames(1);
+        SelectionSceneManagerScript selection = Started(Scenes.CarSelection());
         selection.Forward();
         selection.BuyCar2Btn();
         Assert.Equal(500, PlayerPrefs.GetInt("COINS"));
@@ -161,8 +153,7 @@ public class MenuTests : EngineTest
     public void TooFewCoinsBuyNothing()
     {
         PlayerPrefs.SetInt("COINS", 4999);
-        SelectionSceneManagerScript selection = Scenes.CarSelection();
-        EngineHost.RunFrames(1);
+        SelectionSceneManagerScript selection = Started(Scenes.CarSelection());
         selection.BuyCar3Btn();
         selection.BuyCar4Btn();
         Assert.Equal(4999, PlayerPrefs.GetInt("COINS"));
@@ -171,8 +162,7 @@ public class MenuTests : EngineTest
         Assert.False(selection.PurchasedC3Panel.activeSelf);
 
         PlayerPrefs.SetInt("COINS", 5000);
-        selection = Scenes.CarSelection();
-        EngineHost.RunFrames(1);
+        selection = Started(Scenes.CarSelection());
         selection.BuyCar3Btn();
         Assert.Equal(0, PlayerPrefs.GetInt("COINS"));
         Assert.Equal(1, PlayerPrefs.GetInt("CAR3LOCKED"));
@@ -181,8 +171,7 @@ public class MenuTests : EngineTest
     [Fact]
     public void NotEnoughCoinsPanelOpensTheShopOrCloses()
     {
-        NotEnoughCoinsScript notEnoughCoins = Scenes.CarSelection().GetComponent<NotEnoughCoinsScript>();
-        EngineHost.RunFrames(1);
+        NotEnoughCoinsScript notEnoughCoins = Started(Scenes.CarSelection().GetComponent<NotEnoughCoinsScript>());
         notEnoughCoins.notEnoughCoinsPanel.SetActive(true);
         notEnoughCoins.GetMoreBtn();
         Assert.True(notEnoughCoins.buyCoinsPanel.activeSelf);
@@ -201,8 +190,7 @@ public class MenuTests : EngineTest
         })
         {
             Reset();
-            StageSelectionSceneScript stages = Scenes.StageSelection();
-            EngineHost.RunFrames(1);
+            StageSelectionSceneScript stages = Started(Scenes.StageSelection());
             press(stages);
             Assert.Equal(stage, PlayerPrefs.GetString("MODE"));
             RunUntilScene(3);
@@ -212,12 +200,10 @@ public class MenuTests : EngineTest
     [Fact]
     public void StageSelectionBackAndEscapeGoToCarSelection()
     {
-        StageSelectionSceneScript stages = Scenes.StageSelection();
-        EngineHost.RunFrames(1);
+        StageSelectionSceneScript stages = Started(Scenes.StageSelection());
         stages.Back();
         RunUntilScene(1);
-        Scenes.StageSelection();
-        EngineHost.RunFrames(1);
+        Started(Scenes.StageSelection());
         PressEscape();
         Assert.Equal(new[] { 1, 1 }, loads);
     }
@@ -226,8 +212,7 @@ public class MenuTests : EngineTest
     public void ModeSelectionShowsTheStagesPanelSavesTheModeAndLoadsTheStageWithTheBar()
     {
         PlayerPrefs.SetString("MODE", "Desert");
-        ModeSelectionScript modes = Scenes.ModeSelection();
-        EngineHost.RunFrames(1);
+        ModeSelectionScript modes = Started(Scenes.ModeSelection());
         Assert.True(modes.DesertPanel.activeSelf);
         Assert.False(modes.CityPanel.activeSelf || modes.WinterPanel.activeSelf || modes.VillagePanel.activeSelf);
         modes.TwoWay();
@@ -245,8 +230,7 @@ public class MenuTests : EngineTest
         {
             Reset();
             PlayerPrefs.SetString("MODE", stage);
-            ModeSelectionScript modes = Scenes.ModeSelection();
-            EngineHost.RunFrames(1);
+            ModeSelectionScript modes = Started(Scenes.ModeSelection());
             typeof(ModeSelectionScript).GetMethod(way).Invoke(modes, null);
             Assert.Equal(way, PlayerPrefs.GetString("WAY"));
             RunUntilScene(scene);
@@ -256,12 +240,10 @@ public class MenuTests : EngineTest
     [Fact]
     public void ModeSelectionBackAndEscapeGoToStageSelection()
     {
-        ModeSelectionScript modes = Scenes.ModeSelection();
-        EngineHost.RunFrames(1);
+        ModeSelectionScript modes = Started(Scenes.ModeSelection());
         modes.BackBtn();
         RunUntilScene(2);
-        Scenes.ModeSelection();
-        EngineHost.RunFrames(1);
+        Started(Scenes.ModeSelection());
         PressEscape();
         Assert.Equal(new[] { 2, 2 }, loads);
     }

@@ -14,8 +14,7 @@ public class ResultsTests : EngineTest
         PlayerPrefs.SetFloat("SCORE", score);
         PlayerPrefs.SetInt("NEARMISS", nearMisses);
         PlayerPrefs.SetFloat("DISTANCE", distance);
-        GameFinishManagerScript results = Scenes.Results();
-        EngineHost.RunFrames(1);
+        GameFinishManagerScript results = Started(Scenes.Results());
         return results;
     }
 
@@ -55,8 +54,7 @@ public class ResultsTests : EngineTest
         EngineHost.RunSeconds(3);
         stage.cars[0].GetComponent<Car1Script>().NoBtn();
         RunUntilScene(6);
-        GameFinishManagerScript results = Scenes.Results();
-        EngineHost.RunFrames(1);
+        GameFinishManagerScript results = Started(Scenes.Results());
         Assert.Equal("0", results.scoreText.text);
         Assert.Equal("0", results.nearMissPointsText.text);
         Assert.Equal("0", results.coinsText.text);
@@ -104,8 +102,7 @@ public class ResultsTests : EngineTest
     public void ARewardedVideoPaysOneHundredAndFiftyCoins()
     {
         PlayerPrefs.SetInt("COINS", 40);
-        RewardAd rewardAd = Scenes.Title().GetComponent<RewardAd>();
-        EngineHost.RunFrames(1);
+        RewardAd rewardAd = Started(Scenes.Title().GetComponent<RewardAd>());
         rewardAd.showRewardVideoAd();
         Assert.Equal(190, PlayerPrefs.GetInt("COINS"));
         rewardAd.showRewardVideoAd();
@@ -117,8 +114,7 @@ public class ResultsTests : EngineTest
     static IAPManager Shop()
     {
         typeof(IAPManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        IAPManager shop = Scenes.Title().GetComponent<IAPManager>();
-        EngineHost.RunFrames(1);
+        IAPManager shop = Started(Scenes.Title().GetComponent<IAPManager>());
         return shop;
     }
 

@@ -211,8 +211,7 @@ public class RoadTests : EngineTest
     {
         Reset();
         Scenes.Title();
-        SceneLoaderScript play = Scenes.Title().GetComponent<SceneLoaderScript>();
-        EngineHost.RunFrames(1);
+        SceneLoaderScript play = Started(Scenes.Title().GetComponent<SceneLoaderScript>());
         Assert.Single(GameObject.FindGameObjectsWithTag("Music"));
         play.LoadScene();
         RunUntilScene(1);

@@ -6,8 +6,7 @@ public class UpgradeTests : EngineTest
 {
     static dynamic Garage(int car)
     {
-        SelectionSceneManagerScript selection = Scenes.CarSelection();
-        EngineHost.RunFrames(1);
+        SelectionSceneManagerScript selection = Started(Scenes.CarSelection());
         return new Component[] { selection.car1us, selection.car2us, selection.car3us, selection.car4us }[car - 1];
     }
 
