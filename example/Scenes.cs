@@ -13,7 +13,6 @@ public static class Scenes
     /// </summary>
     public sealed class Stage
     {
-        public GameSceneOneWayManagerScript manager;
         public GameObject[] cars;
         public Component[] nearMisses;
         public RoadTrigger roadTrigger;
@@ -171,7 +170,7 @@ public static class Scenes
             "timeUp", timeUp, "other", start, "minSpeed", 25f, "decelerationRate", 1f
         };
         Stage stage = new Stage();
-        stage.manager = new GameObject("GameManager").AddComponent<GameSceneOneWayManagerScript>();
+        GameSceneOneWayManagerScript manager = new GameObject("GameManager").AddComponent<GameSceneOneWayManagerScript>();
         stage.cars = new[]
         {
             Car<Car1Script>("Car1", hud, 120, 10, 1, 250, 2, 10),
@@ -179,10 +178,10 @@ public static class Scenes
             Car<Car3Script>("Car3", hud, 240, 14, 9, 350, 8, 60),
             Car<Car4Script>("Car4", hud, 300, 16, 12, 400, 15, 90)
         };
-        stage.manager.Car1 = stage.cars[0];
-        stage.manager.Car2 = stage.cars[1];
-        stage.manager.Car3 = stage.cars[2];
-        stage.manager.Car4 = stage.cars[3];
+        manager.Car1 = stage.cars[0];
+        manager.Car2 = stage.cars[1];
+        manager.Car3 = stage.cars[2];
+        manager.Car4 = stage.cars[3];
         Text nearMissPoints = Label("NearMissPoints");
         stage.nearMisses = new Component[]
         {

@@ -63,10 +63,12 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>
+        /// The object goes at the end of the frame; null does nothing.
+        /// </summary>
         public static void Destroy(Object obj)
         {
-            GameObject target = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (target != null)
+            if (obj is GameObject target)
             {
                 EngineHost.pendingDestroy.Add(target);
             }
