@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using GoogleMobileAds.Api;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -173,7 +172,6 @@ namespace UnityEngine
                 }
             }
             pendingDestroy.Clear();
-            timers.RemoveAll(t => t.owner.gameObject.destroyed);
             if (pendingAsync != null)
             {
                 if (pendingAsync.progress < 0.9f)
@@ -194,7 +192,6 @@ namespace UnityEngine
                     o.destroyed = true;
                     sceneObjects.Remove(o);
                 }
-                timers.RemoveAll(t => t.owner.gameObject.destroyed);
                 activeScene = index;
                 if (pendingAsync != null)
                 {
@@ -204,6 +201,7 @@ namespace UnityEngine
                 }
                 sceneLoaded?.Invoke(index);
             }
+            timers.RemoveAll(t => t.owner.gameObject.destroyed);
         }
 
         /// <summary>
