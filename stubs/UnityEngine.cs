@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine), which can't be had here: only the members that the
-// game's scripts call, plus what EngineHost needs to drive them. Positions are world positions; a
-// parent only carries activeness. There is no renderer, animation, sound output or physics engine:
-// the host delivers collisions and triggers with SendMessage.
+// game's scripts call, plus what EngineHost needs to drive them. A child's position and rotation
+// follow its parent's; there is no scale. There is no renderer, animation, sound output or physics
+// engine: the host delivers collisions and triggers with SendMessage.
 using System;
 using System.Collections;
 using System.Collections.Generic;
