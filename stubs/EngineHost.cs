@@ -24,6 +24,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> pendingDestroy = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Timer> timers = new List<Timer>();
+        static readonly Dictionary<(Type, string, Type), MethodInfo> methods = new Dictionary<(Type, string, Type), MethodInfo>();
         internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         static HashSet<KeyCode> keysNext = new HashSet<KeyCode>();
         internal static double clock;
@@ -273,22 +274,24 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The instance method of that name that takes nothing, or one argument of the given type.
+        /// The instance method of that name that takes nothing, or one argument of the given type;
+        /// found once for each type, as the loop asks for it on every frame.
         /// </summary>
         internal static MethodInfo FindMethod(Type type, string methodName, Type argument)
         {
-            for (; type != null && type != typeof(Component); type = type.BaseType)
+            if (!methods.TryGetValue((type, methodName, argument), out MethodInfo found))
             {
-                foreach (MethodInfo method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                for (Type owner = type; found == null && owner != null && owner != typeof(Component); owner = owner.BaseType)
                 {
-                    ParameterInfo[] parameters = method.GetParameters();
-                    if (method.Name == methodName && (parameters.Length == 0 || argument != null && parameters.Length == 1 && parameters[0].ParameterType.IsAssignableFrom(argument)))
+                    found = owner.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(method =>
                     {
-                        return method;
-                    }
+                        ParameterInfo[] parameters = method.GetParameters();
+                        return method.Name == methodName && (parameters.Length == 0 || argument != null && parameters.Length == 1 && parameters[0].ParameterType.IsAssignableFrom(argument));
+                    });
                 }
+                methods[(type, methodName, argument)] = found;
             }
-            return null;
+            return found;
         }
 
         internal static void Call(object target, MethodInfo method, object[] arguments)
