@@ -13,6 +13,11 @@ public class RewardAd : MonoBehaviour {
         MyRewardVideoAd.OnAdStarted += HandleRewardBasedVideoClosed;
         loadRewardVideoAd();
     }
+    void OnDestroy()
+    {
+        MyRewardVideoAd.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        MyRewardVideoAd.OnAdStarted -= HandleRewardBasedVideoClosed;
+    }
 	
 	// Update is called once per frame
 	void Update () {

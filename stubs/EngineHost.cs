@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop, and the host's side of it: runs frames, presses keys,
-// tilts the device and resets the engine between runs. Awake, Start, Update and FixedUpdate are
-// found by name whatever their access, as Unity does.
+// tilts the device and resets the engine between runs. Awake, Start, Update, FixedUpdate and
+// OnDestroy are found by name whatever their access, as Unity does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -168,8 +168,7 @@ namespace UnityEngine
             {
                 foreach (GameObject part in o.transform.Hierarchy())
                 {
-                    part.destroyed = true;
-                    sceneObjects.Remove(part);
+                    Remove(part);
                 }
             }
             pendingDestroy.Clear();
@@ -190,8 +189,7 @@ namespace UnityEngine
                 pendingScene = null;
                 foreach (GameObject o in sceneObjects.Where(o => !Roots(o).Any(p => p.keptOnLoad)).ToArray())
                 {
-                    o.destroyed = true;
-                    sceneObjects.Remove(o);
+                    Remove(o);
                 }
                 activeScene = index;
                 if (pendingAsync != null)
@@ -203,6 +201,26 @@ namespace UnityEngine
                 sceneLoaded?.Invoke(index);
             }
             timers.RemoveAll(t => t.owner.gameObject.destroyed);
+        }
+
+        /// <summary>
+        /// Takes the object out of the scene once; each of its components that has awoken gets OnDestroy.
+        /// </summary>
+        static void Remove(GameObject o)
+        {
+            if (!o.destroyed)
+            {
+                foreach (Component c in o.components.Where(c => c.awoken).ToArray())
+                {
+                    MethodInfo method = FindMethod(c.GetType(), "OnDestroy", null);
+                    if (method != null)
+                    {
+                        Call(c, method, null);
+                    }
+                }
+                o.destroyed = true;
+                sceneObjects.Remove(o);
+            }
         }
 
         /// <summary>

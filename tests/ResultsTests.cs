@@ -111,6 +111,23 @@ public class ResultsTests : EngineTest
         Assert.Equal(340, PlayerPrefs.GetInt("COINS"));
     }
 
+    [Fact]
+    public void ARewardedVideoPaysOnceAfterTheScenesBeforeHadTheAd()
+    {
+        object screen = Scenes.Build(0);
+        EngineHost.sceneLoaded = index =>
+        {
+            loads.Add(index);
+            screen = Scenes.Build(index);
+        };
+        Started((TitleSceneManagerScript)screen).GetComponent<SceneLoaderScript>().LoadScene();
+        RunUntilScene(1);
+        Started((SelectionSceneManagerScript)screen).Back();
+        RunUntilScene(0);
+        Started((TitleSceneManagerScript)screen).GetComponent<RewardAd>().showRewardVideoAd();
+        Assert.Equal(150, PlayerPrefs.GetInt("COINS"));
+    }
+
     static IAPManager Shop()
     {
         typeof(IAPManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
