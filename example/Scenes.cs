@@ -77,6 +77,10 @@ public static class Scenes
             Set(garage, "notEnoughCoinsPanel", notEnoughCoins.notEnoughCoinsPanel);
             Set(garage, "audioClip", Sound("Upgrade"));
             Set(garage, "coinsToIncreaseAfterMaxSpeedUpgrade", 250f);
+            Set(garage, "coinsToIncreaseAfterAccelerationUpgrade", 100f);
+            Set(garage, "coinsToIncreaseAfterHandlingUpgrade", 150f);
+            Set(garage, "coinsToIncreaseAfterBrakeUpgrade", 200f);
+            Set(garage, "coinsToIncreaseAfterNitroUpgrade", 300f);
         }
         SelectionSceneManagerScript selection = manager.AddComponent<SelectionSceneManagerScript>();
         selection.Cars = new[] { Thing("CarModel1", true), Thing("CarModel2", false), Thing("CarModel3", false), Thing("CarModel4", false) };

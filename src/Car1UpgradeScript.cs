@@ -76,8 +76,8 @@ public class Car1UpgradeScript : MonoBehaviour
     public Text nitroBoxText;
 
     /// <summary>
-    /// These are the base stats the upgrade bonuses are added to. Start resets them, so each
-    /// session's first purchase builds on these numbers and not on the saved stat.
+    /// These are the base stats the upgrade bonuses are added to. Each purchase resets its stat to
+    /// the base before adding the bonus of the new level.
     /// </summary>
     float maxSpeed = 120f;
     float accelerationRate = 1f;
@@ -281,7 +281,7 @@ public class Car1UpgradeScript : MonoBehaviour
             coins = coins - (int)MAXSPEEDINITPRICEC1;
             CoinsText.text = coins.ToString();
 
-            // Only the speed upgrade raises its price after a purchase, by the Inspector amount.
+            // Each upgrade raises its price after a purchase, by the Inspector amount.
             // For example, 1000 plus an increase of 250 makes the next level cost 1250.
             MAXSPEEDINITPRICEC1 = MAXSPEEDINITPRICEC1 + coinsToIncreaseAfterMaxSpeedUpgrade;
             MaxSpeedPriceText.text = MAXSPEEDINITPRICEC1.ToString();
@@ -294,11 +294,11 @@ public class Car1UpgradeScript : MonoBehaviour
             PlayerPrefs.SetInt("COINS", coins);
 
 
-            // The bonus equals the new level times 8.8, applied on top of the current maxSpeed.
-            // For example, the first purchase in a session that reaches level 1 gives 120 + 8.8 =
-            // 128.8. Another purchase in the same session, reaching level 2, gives 128.8 + 17.6 =
-            // 146.4. Exact float comparison is reliable here because levels only ever change by
-            // whole steps of 1f from 0.
+            // The bonus equals the new level times 8.8, added to the base maxSpeed. For example,
+            // level 1 gives 120 + 8.8 = 128.8 and level 2 gives 120 + 17.6 = 137.6, whether bought
+            // in one session or in two. Exact float comparison is reliable here because levels
+            // only ever change by whole steps of 1f from 0.
+            maxSpeed = 120f;
             if (MaxSpeedvalue == 1f)
             {
                 maxSpeed += 8.8f;
@@ -374,18 +374,21 @@ public class Car1UpgradeScript : MonoBehaviour
 
             SetAccelerationUpgradeImages(MaxAccelerationvalue);
 
-            // The acceleration price is deducted here and saved unchanged below, so the next level
-            // costs the same amount.
+            // The acceleration price is deducted here and raised by the Inspector amount, as the
+            // speed price is.
             coins = coins - (int)ACCELERATIONINITPRICEC1;
             CoinsText.text = coins.ToString();
+            ACCELERATIONINITPRICEC1 = ACCELERATIONINITPRICEC1 + coinsToIncreaseAfterAccelerationUpgrade;
+            AccelerationPriceText.text = ACCELERATIONINITPRICEC1.ToString();
 
             PlayerPrefs.SetFloat("MAXACCELERATIONC1", MaxAccelerationvalue);
             PlayerPrefs.SetFloat("ACCELERATIONINITPRICEC1", ACCELERATIONINITPRICEC1);
             PlayerPrefs.SetInt("COINS", coins);
 
 
-            // The bonus is the new level times 0.5, added to the current rate. For example,
-            // reaching level 1 from the base gives 1 + 0.5 = 1.5.
+            // The bonus is the new level times 0.5, added to the base rate. For example, reaching
+            // level 1 gives 1 + 0.5 = 1.5.
+            accelerationRate = 1f;
             if (MaxAccelerationvalue == 1f)
             {
                 accelerationRate += 0.5f;
@@ -459,17 +462,20 @@ public class Car1UpgradeScript : MonoBehaviour
 
             SetHandlingUpgradeImages(MaxHandlingvalue);
 
-            // The handling price is saved unchanged after the purchase.
+            // The handling price is raised after the purchase.
             coins = coins - (int)HandlingInitPriceC1;
             CoinsText.text = coins.ToString();
+            HandlingInitPriceC1 = HandlingInitPriceC1 + coinsToIncreaseAfterHandlingUpgrade;
+            HandlingPriceText.text = HandlingInitPriceC1.ToString();
 
             PlayerPrefs.SetFloat("MAXHANDLINGC1", MaxHandlingvalue);
             PlayerPrefs.SetFloat("HandlingInitPriceC1", HandlingInitPriceC1);
             PlayerPrefs.SetInt("COINS", coins);
 
 
-            // The bonus is the new level times 5, added to the tilt speed. For example, reaching
-            // level 1 from the base gives 250 + 5 = 255.
+            // The bonus is the new level times 5, added to the base tilt speed. For example,
+            // reaching level 1 gives 250 + 5 = 255.
+            tiltspeed = 250f;
             if (MaxHandlingvalue == 1f)
             {
                 tiltspeed += 5f;
@@ -544,17 +550,20 @@ public class Car1UpgradeScript : MonoBehaviour
 
             SetBrakeUpgradeImages(MaxBrakingvalue);
 
-            // The braking price is saved unchanged after the purchase.
+            // The braking price is raised after the purchase.
             coins = coins - (int)BRAKINGINITPRICEC1;
             CoinsText.text = coins.ToString();
+            BRAKINGINITPRICEC1 = BRAKINGINITPRICEC1 + coinsToIncreaseAfterBrakeUpgrade;
+            BrakePriceText.text = BRAKINGINITPRICEC1.ToString();
 
             PlayerPrefs.SetFloat("MAXBRAKINGC1", MaxBrakingvalue);
             PlayerPrefs.SetFloat("BRAKINGINITPRICEC1", BRAKINGINITPRICEC1);
             PlayerPrefs.SetInt("COINS", coins);
 
 
-            // The bonus is the new level times 0.5, added to the brake rate. For example, reaching
-            // level 1 from the base gives 2 + 0.5 = 2.5.
+            // The bonus is the new level times 0.5, added to the base brake rate. For example,
+            // reaching level 1 gives 2 + 0.5 = 2.5.
+            decelerationBrakeRate = 2f;
             if (MaxBrakingvalue == 1f)
             {
                 decelerationBrakeRate += 0.5f;
@@ -628,17 +637,20 @@ public class Car1UpgradeScript : MonoBehaviour
 
             SetNitroUpgradeImages(MaxNitrovalue);
 
-            // The nitro price is saved unchanged after the purchase.
+            // The nitro price is raised after the purchase.
             coins = coins - (int)NITROINITPRICEC1;
             CoinsText.text = coins.ToString();
+            NITROINITPRICEC1 = NITROINITPRICEC1 + coinsToIncreaseAfterNitroUpgrade;
+            NitroPriceText.text = NITROINITPRICEC1.ToString();
 
             PlayerPrefs.SetFloat("MAXNITROC1", MaxNitrovalue);
             PlayerPrefs.SetFloat("NITROINITPRICEC1", NITROINITPRICEC1);
             PlayerPrefs.SetInt("COINS", coins);
 
 
-            // The bonus is the new level times 2.5, added to the nitro rate. For example, reaching
-            // level 1 from the base gives 10 + 2.5 = 12.5.
+            // The bonus is the new level times 2.5, added to the base nitro rate. For example,
+            // reaching level 1 gives 10 + 2.5 = 12.5.
+            nitroRate = 10f;
             if (MaxNitrovalue == 1f)
             {
                 nitroRate += 2.5f;

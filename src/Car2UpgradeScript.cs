@@ -84,8 +84,8 @@ public class Car2UpgradeScript : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		// These bases are reset every time the screen loads. The stored stat is therefore always
-		// the base plus the offset for the level just bought, not a running total across visits.
+		// These bases are set again before each purchase adds its offset. The stored stat is
+		// therefore always the base plus the offset for the level just bought, not a running total.
 		maxSpeed = 180.0f;
 		accelerationRate = 5.0f;
 		tiltspeed = 300.0f;
@@ -323,9 +323,9 @@ public class Car2UpgradeScript : MonoBehaviour
 			PlayerPrefs.SetInt("COINS", coins);
 
 
-			// Start resets maxSpeed to 180 on every load, so each branch adds its level's offset
-			// to the base once. Buying level 2 right after opening the screen gives 180 + 15 =
-			// 195, stored under "speed".
+			// maxSpeed is reset to 180 here, so each branch adds its level's offset to the base
+			// once. Buying level 2 gives 180 + 15 = 195, stored under "speed".
+			maxSpeed = 180.0f;
 			if (MaxSpeedvalue == 1)
 				maxSpeed = maxSpeed + 7.5f;
 			else if (MaxSpeedvalue == 2)
@@ -379,6 +379,8 @@ public class Car2UpgradeScript : MonoBehaviour
 			coins = coins - (int)ACCELERATIONINITPRICEC2;
 
 			CoinsText.text = coins.ToString();
+			ACCELERATIONINITPRICEC2 = ACCELERATIONINITPRICEC2 + coinsToIncreaseAfterAccelerationUpgrade;
+			AccelerationPriceText.text = ACCELERATIONINITPRICEC2.ToString();
 
 
 
@@ -387,8 +389,9 @@ public class Car2UpgradeScript : MonoBehaviour
 			PlayerPrefs.SetInt("COINS", coins);
 
 
-			// Each level is worth 0.5 more than the last, added to the base of 5 that Start sets.
-			// Level 4 bought right after load stores 5 + 2 = 7.
+			// Each level is worth 0.5 more than the last, added to the base of 5. Level 4 stores
+			// 5 + 2 = 7.
+			accelerationRate = 5.0f;
 			if (MaxAccelerationvalue == 1)
 				accelerationRate = accelerationRate + 0.5f;
 			else if (MaxAccelerationvalue == 2)
@@ -439,14 +442,16 @@ public class Car2UpgradeScript : MonoBehaviour
 
 			coins = coins - (int)HandlingInitPriceC2;
 			CoinsText.text = coins.ToString();
+			HandlingInitPriceC2 = HandlingInitPriceC2 + coinsToIncreaseAfterHandlingUpgrade;
+			HandlingPriceText.text = HandlingInitPriceC2.ToString();
 
 
 			PlayerPrefs.SetFloat ("MAXHANDLINGC2", MaxHandlingvalue);
 			PlayerPrefs.SetFloat("HandlingInitPriceC2", HandlingInitPriceC2);
 			PlayerPrefs.SetInt("COINS", coins);
 
-			// Each level adds 5 to the base tilt speed of 300. Level 3 bought right after load
-			// stores 315.
+			// Each level adds 5 to the base tilt speed of 300. Level 3 stores 315.
+			tiltspeed = 300.0f;
 			if (MaxHandlingvalue == 1)
 				tiltspeed = tiltspeed + 5;
 			else if (MaxHandlingvalue == 2)
@@ -497,6 +502,8 @@ public class Car2UpgradeScript : MonoBehaviour
 			coins = coins - (int)BRAKINGINITPRICEC1;
 
 			CoinsText.text = coins.ToString();
+			BRAKINGINITPRICEC1 = BRAKINGINITPRICEC1 + coinsToIncreaseAfterBrakeUpgrade;
+			BrakePriceText.text = BRAKINGINITPRICEC1.ToString();
 
 
 			PlayerPrefs.SetFloat ("MAXBRAKINGC2", MaxBrakingvalue);
@@ -504,8 +511,8 @@ public class Car2UpgradeScript : MonoBehaviour
 			PlayerPrefs.SetInt("COINS", coins);
 
 
-			// Each branch adds its offset to the base of 4 that Start sets. Level 2 bought right
-			// after load stores 4 + 1.2 = 5.2.
+			// Each branch adds its offset to the base of 4. Level 2 stores 4 + 1.2 = 5.2.
+			decelerationBrakeRate = 4;
 			if (MaxBrakingvalue == 1)
 				decelerationBrakeRate = decelerationBrakeRate + 0.6f;
 			else if (MaxBrakingvalue == 2)
@@ -557,6 +564,8 @@ public class Car2UpgradeScript : MonoBehaviour
 			coins = coins - (int)NITROINITPRICEC2;
 
 			CoinsText.text = coins.ToString();
+			NITROINITPRICEC2 = NITROINITPRICEC2 + coinsToIncreaseAfterNitroUpgrade;
+			NitroPriceText.text = NITROINITPRICEC2.ToString();
 
 
 			PlayerPrefs.SetFloat ("MAXNITROC2", MaxNitrovalue);
@@ -564,8 +573,8 @@ public class Car2UpgradeScript : MonoBehaviour
 			PlayerPrefs.SetInt("COINS", coins);
 
 
-			// Each level adds 5 to the base nitro rate of 30. Level 4 bought right after load
-			// stores 50.
+			// Each level adds 5 to the base nitro rate of 30. Level 4 stores 50.
+			nitroRate = 30;
 			if (MaxNitrovalue == 1)
 				nitroRate = nitroRate + 5;
 			else if (MaxNitrovalue == 2)

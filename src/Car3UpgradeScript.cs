@@ -379,8 +379,9 @@ public class Car3UpgradeScript : MonoBehaviour
 
             PlayerPrefs.SetInt("COINS", coins);
 
-            // Level n adds 7.5 × n to the running value of this session. Starting from 240, buying
-            // levels 1 and 2 in one visit gives 240 + 7.5 + 15 = 262.5.
+            // Level n adds 7.5 × n to the base of 240, so level 2 gives 240 + 15 = 255 whether
+            // level 1 was bought in this visit or an earlier one.
+            maxSpeed = 240;
             if (MaxSpeedvalue == 1)
             {
                 maxSpeed = maxSpeed + 7.5f;
@@ -429,8 +430,7 @@ public class Car3UpgradeScript : MonoBehaviour
             {
                 maxSpeed = maxSpeed + 90;
             }
-            // Only the result of this session is saved to "speed". Update reads it for the
-            // readout.
+            // The stat for the new level is saved to "speed". Update reads it for the readout.
             PlayerPrefs.SetFloat("speed", maxSpeed);
         }
         else
@@ -455,15 +455,17 @@ public class Car3UpgradeScript : MonoBehaviour
             // The price is truncated to an int before it is subtracted.
             coins -= (int)ACCELERATIONINITPRICEC3;
             CoinsText.text = coins.ToString();
+            ACCELERATIONINITPRICEC3 = ACCELERATIONINITPRICEC3 + coinsToIncreaseAfterAccelerationUpgrade;
+            AccelerationPriceText.text = ACCELERATIONINITPRICEC3.ToString();
 
             PlayerPrefs.SetFloat("MAXACCELERATIONC3", MaxAccelerationvalue);
-            // The price written back is the same value that was paid.
+            // The price written back is the raised price of the next level.
             PlayerPrefs.SetFloat("ACCELERATIONINITPRICEC3", ACCELERATIONINITPRICEC3);
 
             PlayerPrefs.SetInt("COINS", coins);
 
-            // Level n adds 0.5 × n. From the base 9, buying levels 1 and 2 in one visit gives 9 +
-            // 0.5 + 1 = 10.5.
+            // Level n adds 0.5 × n to the base 9, so level 2 gives 9 + 1 = 10.
+            accelerationRate = 9;
             if (MaxAccelerationvalue == 1)
             {
                 accelerationRate = accelerationRate + 0.5f;
@@ -533,14 +535,17 @@ public class Car3UpgradeScript : MonoBehaviour
             SetHandlingUpgradeImages(MaxHandlingvalue);
             coins -= (int)HandlingInitPriceC3;
             CoinsText.text = coins.ToString();
+            HandlingInitPriceC3 = HandlingInitPriceC3 + coinsToIncreaseAfterHandlingUpgrade;
+            HandlingPriceText.text = HandlingInitPriceC3.ToString();
 
             PlayerPrefs.SetFloat("MAXHANDLINGC3", MaxHandlingvalue);
             PlayerPrefs.SetFloat("HandlingInitPriceC3", HandlingInitPriceC3);
 
             PlayerPrefs.SetInt("COINS", coins);
 
-            // Level n adds 5 × n to tiltspeed. From 350, buying level 1 gives 355, and then level
-            // 2 in the same visit gives 365.
+            // Level n adds 5 × n to the base tiltspeed of 350, so level 1 gives 355 and level 2
+            // gives 360.
+            tiltspeed = 350;
             if (MaxHandlingvalue == 1)
             {
                 tiltspeed = tiltspeed + 5;
@@ -610,6 +615,8 @@ public class Car3UpgradeScript : MonoBehaviour
             SetBrakeUpgradeImages(MaxBrakingvalue);
             coins -= (int)BRAKINGINITPRICEC3;
             CoinsText.text = coins.ToString();
+            BRAKINGINITPRICEC3 = BRAKINGINITPRICEC3 + coinsToIncreaseAfterBrakeUpgrade;
+            BrakePriceText.text = BRAKINGINITPRICEC3.ToString();
 
             PlayerPrefs.SetFloat("MAXBRAKINGC3", MaxBrakingvalue);
             PlayerPrefs.SetFloat("BRAKINGINITPRICEC3", BRAKINGINITPRICEC3);
@@ -617,8 +624,9 @@ public class Car3UpgradeScript : MonoBehaviour
             PlayerPrefs.SetInt("COINS", coins);
 
             // Steps are not one linear rule. Levels 1–4 add 2, 3, 4, 5; level 5 adds 3; then it
-            // rises by 0.5 per level to 5.5 at levels 10 and 11, and 6 at level 12. For example,
-            // levels 1 and 2 in one visit from 8 give 8 + 2 + 3 = 13.
+            // rises by 0.5 per level to 5.5 at levels 10 and 11, and 6 at level 12, each added to
+            // the base of 8. For example, level 2 gives 8 + 3 = 11.
+            decelerationBrakeRate = 8;
             if (MaxBrakingvalue == 1)
             {
                 decelerationBrakeRate = decelerationBrakeRate + 2;
@@ -688,14 +696,16 @@ public class Car3UpgradeScript : MonoBehaviour
             SetNitroUpgradeImages(MaxNitrovalue);
             coins -= (int)NITROINITPRICEC3;
             CoinsText.text = coins.ToString();
+            NITROINITPRICEC3 = NITROINITPRICEC3 + coinsToIncreaseAfterNitroUpgrade;
+            NitroPriceText.text = NITROINITPRICEC3.ToString();
 
             PlayerPrefs.SetFloat("MAXNITROC3", MaxNitrovalue);
             PlayerPrefs.SetFloat("NITROINITPRICEC3", NITROINITPRICEC3);
 
             PlayerPrefs.SetInt("COINS", coins);
 
-            // Level n adds 5 × n to nitroRate. From 60, buying levels 1 and 2 in one visit gives
-            // 60 + 5 + 10 = 75.
+            // Level n adds 5 × n to the base nitroRate of 60, so level 2 gives 60 + 10 = 70.
+            nitroRate = 60;
             if (MaxNitrovalue == 1)
             {
                 nitroRate = nitroRate + 5;

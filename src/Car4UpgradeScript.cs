@@ -349,9 +349,7 @@ public class Car4UpgradeScript : MonoBehaviour
             // price keep the fraction.
             coins = coins - (int)MAXSPEEDINITPRICEC4;// coins operation
             CoinsText.text = coins.ToString();
-            // Only the speed upgrade raises its price after a purchase. The other four save their
-            // unchanged price each time, so their cost stays at the starting value or the stored
-            // one.
+            // Each upgrade raises its price after a purchase, by its own Inspector amount.
             MAXSPEEDINITPRICEC4 += coinsToIncreaseAfterMaxSpeedUpgrade;// price increases
             MaxSpeedPriceText.text = MAXSPEEDINITPRICEC4.ToString();
             PlayerPrefs.SetFloat("MAXSPEEDC4", MaxSpeedvalue);//saved
@@ -359,10 +357,9 @@ public class Car4UpgradeScript : MonoBehaviour
             PlayerPrefs.SetInt("COINS", coins);//saved
 
 
-            // The bonus is added to maxSpeed as held in this scene session, not to the base.
-            // maxSpeed is reset to 300 in Start, so after reopening the scene one purchase at step
-            // 5 gives 300 + 62.5 = 362.5, but buying steps 1 and 2 in one session gives 300 + 12.5
-            // + 25 = 337.5.
+            // The bonus is added to the base maxSpeed of 300, so step 5 gives 300 + 62.5 = 362.5
+            // whether the steps before it were bought in this session or earlier.
+            maxSpeed = 300.0f;
             if (MaxSpeedvalue == 1.0f)
             {
                 maxSpeed = maxSpeed + 12.5f;
@@ -440,12 +437,14 @@ public class Car4UpgradeScript : MonoBehaviour
             SetAccelerationUpgradeImages(MaxAccelerationvalue);
             coins = coins - (int)ACCELERATIONINITPRICEC4;
             CoinsText.text = coins.ToString();
+            ACCELERATIONINITPRICEC4 += coinsToIncreaseAfterAccelerationUpgrade;
+            AccelerationPriceText.text = ACCELERATIONINITPRICEC4.ToString();
             PlayerPrefs.SetFloat("MAXACCELERATIONC4", MaxAccelerationvalue);
             PlayerPrefs.SetFloat("ACCELERATIONINITPRICEC4", ACCELERATIONINITPRICEC4);
             PlayerPrefs.SetInt("COINS", coins);
 
-            // The bonus for each step is added onto this session's running rate, which starts at
-            // 12. The table is not evenly spaced: steps 4 and 5 both add 2.0 and step 7 adds 3.5.
+            // The bonus for each step is added onto the base rate of 12. The table is not evenly spaced: steps 4 and 5 both add 2.0 and step 7 adds 3.5.
+            accelerationRate = 12.0f;
             if (MaxAccelerationvalue == 1.0f)
             {
                 accelerationRate = accelerationRate + 0.5f;
@@ -518,12 +517,15 @@ public class Car4UpgradeScript : MonoBehaviour
             SetHandlingUpgradeImages(MaxHandlingvalue);
             coins = coins - (int)HandlingInitPriceC4;
             CoinsText.text = coins.ToString();
+            HandlingInitPriceC4 += coinsToIncreaseAfterHandlingUpgrade;
+            HandlingPriceText.text = HandlingInitPriceC4.ToString();
             PlayerPrefs.SetFloat("MAXHANDLINGC4", MaxHandlingvalue);
             PlayerPrefs.SetFloat("HandlingInitPriceC4", HandlingInitPriceC4);
             PlayerPrefs.SetInt("COINS", coins);
 
-            // Each step adds five times its number to tiltspeed, which starts at 400 each time the
-            // scene opens. Example: step 3 alone gives 415.
+            // Each step adds five times its number to the base tiltspeed of 400. Example: step 3
+            // gives 415.
+            tiltspeed = 400.0f;
             if (MaxHandlingvalue == 1.0f)
             {
                 tiltspeed = tiltspeed + 5.0f;
@@ -594,12 +596,15 @@ public class Car4UpgradeScript : MonoBehaviour
             SetBrakeUpgradeImages(MaxBrakingvalue);
             coins = coins - (int)BRAKINGINITPRICEC4;
             CoinsText.text = coins.ToString();
+            BRAKINGINITPRICEC4 += coinsToIncreaseAfterBrakeUpgrade;
+            BrakePriceText.text = BRAKINGINITPRICEC4.ToString();
             PlayerPrefs.SetFloat("MAXBRAKINGC4", MaxBrakingvalue);
             PlayerPrefs.SetFloat("BRAKINGINITPRICEC4", BRAKINGINITPRICEC4);
             PlayerPrefs.SetInt("COINS", coins);
 
-            // Each step adds 1.5 times its number to the brake rate, which starts at 15. Example:
-            // step 4 alone gives 21.
+            // Each step adds 1.5 times its number to the base brake rate of 15. Example: step 4
+            // gives 21.
+            decelerationBrakeRate = 15;
             if (MaxBrakingvalue == 1.0f)
             {
                 decelerationBrakeRate = decelerationBrakeRate + 1.5f;
@@ -671,12 +676,15 @@ public class Car4UpgradeScript : MonoBehaviour
             SetNitroUpgradeImages(MaxNitrovalue);
             coins = coins - (int)NITROINITPRICEC4;
             CoinsText.text = coins.ToString();
+            NITROINITPRICEC4 += coinsToIncreaseAfterNitroUpgrade;
+            NitroPriceText.text = NITROINITPRICEC4.ToString();
             PlayerPrefs.SetFloat("MAXNITROC4", MaxNitrovalue);
             PlayerPrefs.SetFloat("NITROINITPRICEC4", NITROINITPRICEC4);
             PlayerPrefs.SetInt("COINS", coins);
 
-            // Each step adds five times its number to nitroRate, which starts at 90. Example: step
-            // 2 alone gives 100.
+            // Each step adds five times its number to the base nitroRate of 90. Example: step 2
+            // gives 100.
+            nitroRate = 90;
             if (MaxNitrovalue == 1.0f)
             {
                 nitroRate = nitroRate + 5;

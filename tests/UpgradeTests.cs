@@ -70,32 +70,60 @@ public class UpgradeTests : EngineTest
         Assert.Equal(100000 - 1900, PlayerPrefs.GetInt("COINS"));
     }
 
-    [Fact]
-    public void OnlyTheSpeedPriceRisesAfterAPurchase()
+    static void BuyEachStat(dynamic garage)
     {
-        PlayerPrefs.SetInt("COINS", 100000);
-        dynamic garage = Garage(1);
         garage.UpgradeMaxSpeed();
-        garage.UpgradeMaxSpeed();
-        Assert.Equal(1500f, PlayerPrefs.GetFloat("MAXSPEEDINITPRICEC1"));
-        garage.UpgradeAcceleration();
         garage.UpgradeAcceleration();
         garage.UpgradeHandling();
+        garage.UpgradeBraking();
         garage.UpgradeNitro();
-        Assert.Equal(800f, PlayerPrefs.GetFloat("ACCELERATIONINITPRICEC1"));
-        Assert.Equal(1200f, PlayerPrefs.GetFloat("HandlingInitPriceC1"));
-        Assert.Equal(1500f, PlayerPrefs.GetFloat("NITROINITPRICEC1"));
-        Assert.Equal(100000 - 1000 - 1250 - 800 - 800 - 1200 - 1500, PlayerPrefs.GetInt("COINS"));
-        Assert.Equal(2f, PlayerPrefs.GetFloat("MAXACCELERATIONC1"));
-        Assert.Equal(2, BarsLit(garage.AccelerationImages));
-        EngineHost.RunFrames(1);
-        Assert.Equal("0.4%", garage.accelerationBoxText.text);
-        Assert.Equal("0.8%", garage.handlingBoxText.text);
-        Assert.Equal("0.4%", garage.nitroBoxText.text);
+    }
 
-        garage = Garage(1);
-        Assert.Equal("1500", garage.MaxSpeedPriceText.text);
-        Assert.Equal(2, BarsLit(garage.SpeedImages));
+    [Theory]
+    [InlineData(1, 1000, 800, 1200, 1300, 1500)]
+    [InlineData(2, 1200, 1000, 1400, 1500, 1700)]
+    [InlineData(3, 1400, 1200, 1600, 1700, 1900)]
+    [InlineData(4, 1600, 1400, 1800, 1900, 2100)]
+    public void EveryPriceRisesByItsOwnStepAfterAPurchase(int car, int speed, int acceleration, int handling, int braking, int nitro)
+    {
+        PlayerPrefs.SetInt("COINS", 100000);
+        dynamic garage = Garage(car);
+        BuyEachStat(garage);
+        garage.UpgradeAcceleration();
+        Assert.Equal(acceleration + 200f, PlayerPrefs.GetFloat("ACCELERATIONINITPRICEC" + car));
+        Assert.Equal(handling + 150f, PlayerPrefs.GetFloat("HandlingInitPriceC" + car));
+        Assert.Equal(braking + 200f, PlayerPrefs.GetFloat("BRAKINGINITPRICEC" + car));
+        Assert.Equal(nitro + 300f, PlayerPrefs.GetFloat("NITROINITPRICEC" + car));
+        Assert.Equal((handling + 150).ToString(), garage.HandlingPriceText.text);
+        Assert.Equal(100000 - speed - acceleration - (acceleration + 100) - handling - braking - nitro, PlayerPrefs.GetInt("COINS"));
+        Assert.Equal(2f, PlayerPrefs.GetFloat("MAXACCELERATIONC" + car));
+
+        garage = Garage(car);
+        Assert.Equal((acceleration + 200).ToString(), garage.AccelerationPriceText.text);
+        Assert.Equal((nitro + 300).ToString(), garage.NitroPriceText.text);
+    }
+
+    [Theory]
+    [InlineData(1, "138KMH")]
+    [InlineData(2, "195KMH")]
+    [InlineData(3, "255KMH")]
+    [InlineData(4, "325KMH")]
+    public void TwoLevelsBoughtInOneVisitGiveTheStatsOfTwoVisits(int car, string speed)
+    {
+        string[] stats = { "speed", "acceleration", "handling", "braking", "nitro" };
+        PlayerPrefs.SetInt("COINS", 100000);
+        BuyEachStat(Garage(car));
+        BuyEachStat(Garage(car));
+        float[] twoVisits = stats.Select(PlayerPrefs.GetFloat).ToArray();
+
+        Reset();
+        PlayerPrefs.SetInt("COINS", 100000);
+        dynamic garage = Garage(car);
+        BuyEachStat(garage);
+        BuyEachStat(garage);
+        Assert.Equal(twoVisits, stats.Select(PlayerPrefs.GetFloat));
+        EngineHost.RunFrames(1);
+        Assert.Equal(speed, garage.speedBoxText.text);
     }
 
     [Fact]
@@ -122,14 +150,14 @@ public class UpgradeTests : EngineTest
         Assert.Equal("1500", garage.BrakePriceText.text);
         garage.UpgradeBraking();
         Assert.Equal(8500, PlayerPrefs.GetInt("COINS"));
-        Assert.Equal(1500f, PlayerPrefs.GetFloat("BRAKINGINITPRICEC2"));
+        Assert.Equal(1700f, PlayerPrefs.GetFloat("BRAKINGINITPRICEC2"));
 
         garage = Garage(1);
         Assert.Equal("1300", garage.BrakePriceText.text);
         garage.UpgradeBraking();
         Assert.Equal(7200, PlayerPrefs.GetInt("COINS"));
-        Assert.Equal(1300f, PlayerPrefs.GetFloat("BRAKINGINITPRICEC1"));
-        Assert.Equal("1500", Garage(2).BrakePriceText.text);
+        Assert.Equal(1500f, PlayerPrefs.GetFloat("BRAKINGINITPRICEC1"));
+        Assert.Equal("1700", Garage(2).BrakePriceText.text);
     }
 
     [Fact]
