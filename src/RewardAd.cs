@@ -10,13 +10,13 @@ public class RewardAd : MonoBehaviour {
 	void Start () {
         MyRewardVideoAd = RewardBasedVideoAd.Instance;
         MyRewardVideoAd.OnAdRewarded += HandleRewardBasedVideoRewarded;
-        MyRewardVideoAd.OnAdStarted += HandleRewardBasedVideoClosed;
+        MyRewardVideoAd.OnAdClosed += HandleRewardBasedVideoClosed;
         loadRewardVideoAd();
     }
     void OnDestroy()
     {
         MyRewardVideoAd.OnAdRewarded -= HandleRewardBasedVideoRewarded;
-        MyRewardVideoAd.OnAdStarted -= HandleRewardBasedVideoClosed;
+        MyRewardVideoAd.OnAdClosed -= HandleRewardBasedVideoClosed;
     }
 	
 	// Update is called once per frame
@@ -54,5 +54,6 @@ public class RewardAd : MonoBehaviour {
     }
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
+        loadRewardVideoAd();
     }
 }

@@ -75,7 +75,7 @@ namespace GoogleMobileAds.Api
             get { return instance ?? (instance = new RewardBasedVideoAd()); }
         }
 
-        public event EventHandler<EventArgs> OnAdStarted;
+        public event EventHandler<EventArgs> OnAdClosed;
 
         public event EventHandler<Reward> OnAdRewarded;
 
@@ -91,7 +91,7 @@ namespace GoogleMobileAds.Api
         }
 
         /// <summary>
-        /// Plays a ready video through: it starts, then rewards the viewer.
+        /// Plays a ready video through: it rewards the viewer, then closes.
         /// </summary>
         public void Show()
         {
@@ -99,8 +99,8 @@ namespace GoogleMobileAds.Api
             {
                 loaded = false;
                 Console.WriteLine("Rewarded video shown: " + adUnitId);
-                OnAdStarted?.Invoke(this, EventArgs.Empty);
                 OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
             }
         }
     }

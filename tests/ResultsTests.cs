@@ -106,8 +106,6 @@ public class ResultsTests : EngineTest
         rewardAd.showRewardVideoAd();
         Assert.Equal(190, PlayerPrefs.GetInt("COINS"));
         rewardAd.showRewardVideoAd();
-        Assert.Equal(190, PlayerPrefs.GetInt("COINS"));
-        rewardAd.showRewardVideoAd();
         Assert.Equal(340, PlayerPrefs.GetInt("COINS"));
     }
 

@@ -15,13 +15,17 @@ namespace GoogleMobileAds.Api
         #region Getters
 
         /// <summary>
-        /// Read-only text saying why the ad failed to load. There is no setter.
+        /// Text saying why the ad failed to load, set by whoever raises the event.
         /// </summary>
         public string Message
         {
             get
             {
                 return message;
+            }
+            set
+            {
+                message = value;
             }
         }
 
