@@ -19,11 +19,12 @@ public class Car4MoverScript : MonoBehaviour
         move = true;
     }
     /// <summary>
-    /// Side hits only ever clear shouldMove; nothing sets it back, so once blocked the car never
-    /// steers right again.
+    /// shouldMove is set again each physics step and cleared by a side hit, so the car steers
+    /// right again once nothing is beside it.
     /// </summary>
     private void FixedUpdate()
     {
+        shouldMove = true;
         Vector3 rightdirection = transform.TransformDirection(Vector3.right);
         if (Physics.Raycast(transform.position, rightdirection, rightSideDistance))
         {

@@ -28,10 +28,10 @@ public class Car5MoverScript : MonoBehaviour
 
     private void FixedUpdate()
     {
+        shouldMove = true;
         //Raycast to check if right side car has, to avoid collision
         Vector3 rightCheck = transform.TransformDirection(Vector3.right);
-        // Once a side ray hits, shouldMove stays false for the life of this car; nothing sets it
-        // back to true.
+        // A side ray hit clears shouldMove for this physics step only.
         if (Physics.Raycast(transform.position, rightCheck, rightSideDistance))
         {
             shouldMove = false;

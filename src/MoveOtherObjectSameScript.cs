@@ -9,6 +9,6 @@ public class MoveOtherObjectSameScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        other.transform.Translate(transform.position);
+        other.transform.position = transform.position;
 	}
 }

@@ -21,8 +21,7 @@ public class NearMiss : MonoBehaviour
 	void Start()
 	{
 		nearMissPoints = 0;
-		// car1script stays unset if car1 is inactive at Start, and the trigger check then has no
-		// car to read.
+		// car1script stays unset if car1 is inactive at Start, and the trigger then looks it up.
 		if (car1.activeSelf)
 		{
 			car1script = car1.GetComponent<Car1Script>();
@@ -33,6 +32,10 @@ public class NearMiss : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
+		if (car1script == null)
+		{
+			car1script = car1.GetComponent<Car1Script>();
+		}
 		if (car1script.speedKPH >= 90f && other.CompareTag("EnemyCar"))
 		{
 			audioClip.Play();

@@ -23,8 +23,7 @@ public class NearMissC2 : MonoBehaviour
     {
         nearMissPoints = 0;
 
-        // car2script stays unset if car2 is inactive at Start, and the trigger check then has no
-        // car to read.
+        // car2script stays unset if car2 is inactive at Start, and the trigger then looks it up.
         if (car2.activeSelf)
         {
             car2script = car2.GetComponent<Car2Script>();
@@ -35,6 +34,10 @@ public class NearMissC2 : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
+        if (car2script == null)
+        {
+            car2script = car2.GetComponent<Car2Script>();
+        }
         // Only enemy cars passed at 90 km/h or more count.
         if (car2script.speedKPH >= 90f && other.CompareTag("EnemyCar"))
         {

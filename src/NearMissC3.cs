@@ -22,8 +22,7 @@ public class NearMissC3 : MonoBehaviour
     void Start()
     {
         nearMissPoints = 0;
-        // car3script stays unset if car3 is inactive at Start, and the trigger check then has no
-        // car to read.
+        // car3script stays unset if car3 is inactive at Start, and the trigger then looks it up.
         if (car3.activeSelf)
         {
             car3script = car3.GetComponent<Car3Script>();
@@ -34,6 +33,10 @@ public class NearMissC3 : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
+        if (car3script == null)
+        {
+            car3script = car3.GetComponent<Car3Script>();
+        }
         // Only enemy cars passed at 90 km/h or more count.
         if (car3script.speedKPH >= 90f && other.CompareTag("EnemyCar"))
         {

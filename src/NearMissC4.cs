@@ -23,8 +23,7 @@ public class NearMissC4 : MonoBehaviour
     {
         nearMissPoints = 0;
 
-        // car4script stays unset if car4 is inactive at Start, and the trigger check then has no
-        // car to read.
+        // car4script stays unset if car4 is inactive at Start, and the trigger then looks it up.
         if (car4.activeSelf)
         {
             car4script = car4.GetComponent<Car4Script>();
@@ -35,6 +34,10 @@ public class NearMissC4 : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
+        if (car4script == null)
+        {
+            car4script = car4.GetComponent<Car4Script>();
+        }
         // Only enemy cars passed at 90 km/h or more count.
         if (car4script.speedKPH >= 90f && other.CompareTag("EnemyCar"))
         {

@@ -75,11 +75,12 @@ public class RoadTests : EngineTest
         GameObject blockedTaxi = Spawn("Taxi", 90, 12000);
         Obstacle(74, 9000);
         Obstacle(86, 12000);
-        EngineHost.RunSeconds(1);
+        EngineHost.RunFrames(1);
         Assert.Equal(70, blockedVan.transform.position.x);
-        Assert.Equal(9000 + 2 * 160, blockedVan.transform.position.z, 1);
         Assert.Equal(90, blockedTaxi.transform.position.x);
-        Assert.Equal(12000 + 2 * 170, blockedTaxi.transform.position.z, 1);
+        EngineHost.RunSeconds(1);
+        Assert.InRange(blockedVan.transform.position.x, 79, 80.2f);
+        Assert.InRange(blockedTaxi.transform.position.x, 80, 81);
     }
 
     [Fact]
@@ -164,17 +165,20 @@ public class RoadTests : EngineTest
     }
 
     [Fact]
-    public void WheelsTurnAndCloudsMove()
+    public void WheelsTurnAndAnObjectFollowsAnother()
     {
         Transform wheel = new GameObject("Wheel").AddComponent<WheelRotator>().transform;
-        GameObject wind = new GameObject("Wind");
-        wind.transform.position = new Vector3(0.5f, 0, 0);
-        MoveOtherObjectSameScript mover = wind.AddComponent<MoveOtherObjectSameScript>();
-        mover.other = new GameObject("Clouds").transform;
+        GameObject leader = new GameObject("Leader");
+        leader.transform.position = new Vector3(0.5f, 0, 0);
+        MoveOtherObjectSameScript mover = leader.AddComponent<MoveOtherObjectSameScript>();
+        mover.other = new GameObject("Follower").transform;
         EngineHost.RunFrames(2);
         Vector3 forward = wheel.TransformDirection(Vector3.forward);
         Assert.Equal(new Vector3(0, (float)System.Math.Sin(500 * System.Math.PI / 180 / 30), (float)System.Math.Cos(500 * System.Math.PI / 180 / 30)).ToString(), forward.ToString());
-        Assert.Equal(1, mover.other.position.x, 4);
+        Assert.Equal(0.5f, mover.other.position.x, 4);
+        leader.transform.position = new Vector3(3, 0, 40);
+        EngineHost.RunFrames(1);
+        Assert.Equal(leader.transform.position.ToString(), mover.other.position.ToString());
     }
 
     [Fact]
