@@ -38,6 +38,8 @@ public class Car1Script : MonoBehaviour
     private float distance;
     private int coins;
     private const float UNITSPEEDKPH = 3.0f;
+    // currentVelocity is the distance covered in one frame at this frame rate.
+    private const float FRAMESPERSECOND = 60f;
     [SerializeField]
     public AudioSource[] audioClip;
 
@@ -345,13 +347,19 @@ public class Car1Script : MonoBehaviour
             {
                 if (rotateLeft == true)
                 {
-                    audioClip[6].Play();
+                    if (!audioClip[6].isPlaying)
+                    {
+                        audioClip[6].Play();
+                    }
                     driftMarks_R.SetActive(true);
                     driftMarks_L.SetActive(false);
                 }
                 else if (rotateRight == true)
                 {
-                    audioClip[6].Play();
+                    if (!audioClip[6].isPlaying)
+                    {
+                        audioClip[6].Play();
+                    }
                     driftMarks_L.SetActive(true);
                     driftMarks_R.SetActive(false);
                 }
@@ -397,11 +405,11 @@ public class Car1Script : MonoBehaviour
                     {
                         driftMarks.SetActive(true);
                     }
-                    transform.Translate(0, 0, currentVelocity);
+                    transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
                 else
                 {
-                    transform.Translate(0, 0, initialVelocity);
+                    transform.Translate(0, 0, initialVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
             }
             else
@@ -410,11 +418,11 @@ public class Car1Script : MonoBehaviour
                 DecelerateCar();
                 if (currentVelocity > 0)
                 {
-                    transform.Translate(0, 0, currentVelocity);
+                    transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
                 else
                 {
-                    transform.Translate(0, 0, initialVelocity);
+                    transform.Translate(0, 0, initialVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
             }
 
@@ -436,7 +444,7 @@ public class Car1Script : MonoBehaviour
         };
 
         //geri receptor
-        if (Input.GetKeyDown(KeyCode.Escape) && isDead==false)
+        if (Input.GetKeyDown(KeyCode.Escape) && isDead==false && isPaused==false)
         {
             BackBtnPressed();
         }
@@ -446,9 +454,9 @@ public class Car1Script : MonoBehaviour
     {
 
         currentVelocity = currentVelocity + accelerationRate * Time.deltaTime;
-        // Per-frame step with no Time.deltaTime: the forward advance per frame is currentVelocity
-        // units, so distance covered depends on frame rate.
-        transform.Translate(0, 0, currentVelocity);
+        // The forward advance is currentVelocity units per frame at 60 fps, scaled by the frame's
+        // time, so distance covered does not depend on frame rate.
+        transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
 
     }
 
@@ -467,9 +475,9 @@ public class Car1Script : MonoBehaviour
         }
         else
         {
-            // As in DecreaseSpeed, only the 5 term is scaled by deltaTime. At currentVelocity 4
-            // each braking frame takes about 12 km/h off the display.
-            speedKPH =  speedKPH - ((int)currentVelocity * 3 + 5 * Time.deltaTime);
+            // As in DecreaseSpeed, the whole term is scaled by deltaTime. At currentVelocity 4
+            // braking takes about 17 km/h a second off the display.
+            speedKPH =  speedKPH - ((int)currentVelocity * 3 + 5) * Time.deltaTime;
         }
         speedText.text = speedKPH.ToString("F0");
     }
@@ -478,7 +486,7 @@ public class Car1Script : MonoBehaviour
     {
         nitroEffect.SetActive(true);
         currentVelocity = currentVelocity + nitroRate * Time.deltaTime;
-        transform.Translate(0, 0, currentVelocity);
+        transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
     }
 
     private void IncreaseSpeed()
@@ -514,25 +522,23 @@ public class Car1Script : MonoBehaviour
         }
         else
         {
-            // The deltaTime applies only to the 2.5 term; the (int)currentVelocity * 3 part is
-            // taken off whole every frame. Example: at currentVelocity 6 about 18 km/h is removed
-            // each frame until minSpeed stops it.
-            speedKPH = speedKPH - ((int)currentVelocity * 3 - 2.5f * Time.deltaTime); 
+            // The whole term is scaled by deltaTime. Example: at currentVelocity 6 about 15.5 km/h
+            // is removed each second until minSpeed stops it.
+            speedKPH = speedKPH - ((int)currentVelocity * 3 - 2.5f) * Time.deltaTime; 
         }
         speedText.text = speedKPH.ToString("F0");
     }
 
     private void UpdateScore()
     {
-        // Speeds of 50 or below score nothing. A speed between 180 and 181 falls into no band and
-        // also scores nothing.
+        // Speeds of 50 or below score nothing.
         if (speedKPH > 50 && speedKPH <= 180)
         {
             score += 5;
             scoreText.text = score.ToString(); 
             PlayerPrefs.SetFloat("SCORE",score);
         }
-        else if (speedKPH >= 181 && speedKPH <= 280)
+        else if (speedKPH > 180 && speedKPH <= 280)
         {
             score += 6;
             scoreText.text = score.ToString();

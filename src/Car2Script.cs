@@ -84,6 +84,8 @@ public class Car2Script : MonoBehaviour
     private int coins;
 
     private const float UNITSPEEDKPH = 2.5f;
+    // currentVelocity is the distance covered in one frame at this frame rate.
+    private const float FRAMESPERSECOND = 60f;
 
     //Audio
     public AudioSource[] audioClip;
@@ -445,7 +447,10 @@ public class Car2Script : MonoBehaviour
                 if (rotateLeft)
                 {
 
-                    audioClip[6].Play();
+                    if (!audioClip[6].isPlaying)
+                    {
+                        audioClip[6].Play();
+                    }
                     driftMarks_R.SetActive(true);
                     driftMarks_L.SetActive(false);
 
@@ -453,7 +458,10 @@ public class Car2Script : MonoBehaviour
                 else if (rotateRight)
                 {
 
-                    audioClip[6].Play();
+                    if (!audioClip[6].isPlaying)
+                    {
+                        audioClip[6].Play();
+                    }
                     driftMarks_L.SetActive(true);
                     driftMarks_R.SetActive(false);
                 }
@@ -507,13 +515,13 @@ public class Car2Script : MonoBehaviour
                     {
                         driftMarks.SetActive(true);
                     }
-                    // currentVelocity is used directly as the distance moved per frame, with no
-                    // deltaTime, so ground speed depends on the frame rate.
-                    transform.Translate(0, 0, currentVelocity);
+                    // currentVelocity is the distance moved per frame at 60 fps, scaled by the
+                    // frame's time, so ground speed does not depend on the frame rate.
+                    transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
                 else
                 {
-                    transform.Translate(0, 0, initialVelocity);
+                    transform.Translate(0, 0, initialVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
             }
             else
@@ -523,18 +531,18 @@ public class Car2Script : MonoBehaviour
 
                 if (currentVelocity > 0f)
                 {
-                    transform.Translate(0, 0, currentVelocity);
+                    transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
                 else
                 {
-                    transform.Translate(0, 0, initialVelocity);
+                    transform.Translate(0, 0, initialVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
             }
         }
 
-        // This second nitro block runs every frame, so nitro drains the bar and speeds the car
-        // twice per frame when the accelerator is not held.
-        if (isBoost && _bar.fillAmount >= 0.05f)
+        // This second nitro block runs while the accelerator is held; the block above handles
+        // nitro when it is not.
+        if (accelerate && isBoost && _bar.fillAmount >= 0.05f)
 
         {
             _bar.fillAmount -= 0.1f / m_nitro_usage * Time.deltaTime;
@@ -560,7 +568,7 @@ public class Car2Script : MonoBehaviour
         {
             UpdateScore();
         }
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && !isPaused)
         {
 
             BackBtnPressed();
@@ -576,7 +584,7 @@ public class Car2Script : MonoBehaviour
     void AccelerateCar()
     {
         currentVelocity += accelerationRate * Time.deltaTime;
-        transform.Translate(0, 0, currentVelocity);
+        transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
     }
 
     //Deccelerate Method
@@ -597,9 +605,9 @@ public class Car2Script : MonoBehaviour
         }
         else
         {
-            // Because of operator precedence, only the 5 is scaled by deltaTime. For example,
-            // velocity 10 takes 25 km/h plus a small fraction off each frame.
-            speedKPH -= (int)currentVelocity * UNITSPEEDKPH + 5f * Time.deltaTime;
+            // The whole term is scaled by deltaTime. For example, velocity 10 takes 30 km/h off
+            // each second.
+            speedKPH -= ((int)currentVelocity * UNITSPEEDKPH + 5f) * Time.deltaTime;
             Debug.Log(currentVelocity);
         }
         speedText.text = speedKPH.ToString("F0");
@@ -610,7 +618,7 @@ public class Car2Script : MonoBehaviour
 
         nitroEffect.SetActive(true);
         currentVelocity += nitroRate * Time.deltaTime;
-        transform.Translate(0, 0, currentVelocity);
+        transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
 
     }
     void IncreaseSpeed()
@@ -650,9 +658,9 @@ public class Car2Script : MonoBehaviour
         }
         else
         {
-            // This subtracts roughly a whole int(velocity) × 2.5 km/h every frame, so the display
-            // falls fast until it reaches minSpeed.
-            speedKPH -= ((int)currentVelocity * UNITSPEEDKPH) - (UNITSPEEDKPH * Time.deltaTime);
+            // This subtracts int(velocity) × 2.5 km/h less 2.5 every second, so the display falls
+            // gradually until it reaches minSpeed.
+            speedKPH -= (((int)currentVelocity * UNITSPEEDKPH) - UNITSPEEDKPH) * Time.deltaTime;
         }
         speedText.text = speedKPH.ToString("F0");
 
@@ -663,7 +671,6 @@ public class Car2Script : MonoBehaviour
     void UpdateScore()
     {
 
-        // Values between 180 and 181, such as 180.5, fall through every band and score nothing.
         if (speedKPH > 50 && speedKPH <= 180)
         {
             score += 5;
@@ -672,7 +679,7 @@ public class Car2Script : MonoBehaviour
             scoreText.text = score.ToString();
             PlayerPrefs.SetFloat("SCORE", score);
         }
-        else if (speedKPH >= 181 && speedKPH <= 280)
+        else if (speedKPH > 180 && speedKPH <= 280)
         {
             score += 6;
             scoreText.text = score.ToString();

@@ -84,6 +84,8 @@ public class Car3Script : MonoBehaviour
     private int coins;
     private int shakeHashID = Animator.StringToHash("isShake");
     private const float UNITSPEEDKPH = 2.5f;
+    // currentVelocity is the distance covered in one frame at this frame rate.
+    private const float FRAMESPERSECOND = 60f;
 
 
 
@@ -412,13 +414,19 @@ public class Car3Script : MonoBehaviour
             {
                 if (rotateLeft == true)
                 {
-                    audioClip[6].Play();
+                    if (!audioClip[6].isPlaying)
+                    {
+                        audioClip[6].Play();
+                    }
                     driftMarks_R.SetActive(true);
                     driftMarks_L.SetActive(false);
                 }
                 else if (rotateRight == true)
                 {
-                    audioClip[6].Play();
+                    if (!audioClip[6].isPlaying)
+                    {
+                        audioClip[6].Play();
+                    }
                     driftMarks_L.SetActive(true);
                     driftMarks_R.SetActive(false);
                 }
@@ -437,8 +445,7 @@ public class Car3Script : MonoBehaviour
         else
         {
             // This nitro branch runs only while the accelerator is not held. The block after it
-            // also drains the bar, so boosting with no accelerator drains and accelerates twice
-            // per frame.
+            // drains the bar while the accelerator is held.
             if (isBoost && _bar.fillAmount >= .05)
             {
                 IncreaseNitroSpeed();
@@ -466,15 +473,15 @@ public class Car3Script : MonoBehaviour
                     {
                         driftMarks.SetActive(true);
                     }
-                    // Translate here is not scaled by deltaTime, so currentVelocity is a distance
-                    // per frame and travel speed depends on frame rate.
-                    transform.Translate(0, 0, currentVelocity);
+                    // currentVelocity is a distance per frame at 60 fps, scaled by the frame's
+                    // time, so travel speed does not depend on frame rate.
+                    transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
                 else
                 {
                     // At or below zero the car still creeps forward by initialVelocity each frame,
                     // so it never fully stops unless paused.
-                    transform.Translate(0, 0, initialVelocity);
+                    transform.Translate(0, 0, initialVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
             }
             else
@@ -483,18 +490,18 @@ public class Car3Script : MonoBehaviour
                 DecelerateCar();
                 if (currentVelocity > 0)
                 {
-                    transform.Translate(0, 0, currentVelocity);
+                    transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
                 else
                 {
-                    transform.Translate(0, 0, initialVelocity);
+                    transform.Translate(0, 0, initialVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
             }
         }
 
 
 
-        if (isBoost && _bar.fillAmount >= .05)
+        if (accelerate && isBoost && _bar.fillAmount >= .05)
         {
             _bar.fillAmount -= 0.1f / m_nitro_usage * Time.deltaTime;
             NitroAccelerateCar();
@@ -524,7 +531,7 @@ public class Car3Script : MonoBehaviour
             UpdateScore();
         }
 
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && isPaused == false)
         {
             BackBtnPressed();
         }
@@ -535,7 +542,7 @@ public class Car3Script : MonoBehaviour
 
         currentVelocity = currentVelocity + (accelerationRate * Time.deltaTime);
 
-        transform.Translate(0, 0, currentVelocity);
+        transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
 
     }
     void DecelerateCar()
@@ -556,10 +563,9 @@ public class Car3Script : MonoBehaviour
         }
         else
         {
-            // Operator precedence makes this (int)currentVelocity * 2.5 plus 5 * deltaTime. Only
-            // the small term is frame-scaled, so at currentVelocity 8 one frame drops speedKPH by
-            // about 20.
-            speedKPH -= (int)currentVelocity * UNITSPEEDKPH + 5 * Time.deltaTime;
+            // The whole term is frame-scaled, so at currentVelocity 8 one second drops speedKPH
+            // by 25.
+            speedKPH -= ((int)currentVelocity * UNITSPEEDKPH + 5) * Time.deltaTime;
             Debug.Log(currentVelocity);
         }
 
@@ -572,7 +578,7 @@ public class Car3Script : MonoBehaviour
         nitroEffect.SetActive(true);
         currentVelocity = currentVelocity + (nitroRate * Time.deltaTime);
 
-        transform.Translate(0, 0, currentVelocity);
+        transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
     }
 
     void IncreaseSpeed()
@@ -607,9 +613,9 @@ public class Car3Script : MonoBehaviour
         }
         else
         {
-            // Precedence gives (int)currentVelocity * 2.5 minus 2.5 * deltaTime. At
-            // currentVelocity 4 and 60 fps that is 10 - 0.04, so about 9.96 per frame.
-            speedKPH -= (int)currentVelocity * UNITSPEEDKPH -  UNITSPEEDKPH * Time.deltaTime;
+            // (int)currentVelocity * 2.5 minus 2.5, scaled by deltaTime. At currentVelocity 4
+            // that is 7.5 per second.
+            speedKPH -= ((int)currentVelocity * UNITSPEEDKPH -  UNITSPEEDKPH) * Time.deltaTime;
         }
 
 
@@ -617,7 +623,6 @@ public class Car3Script : MonoBehaviour
     }
     void UpdateScore()
     {
-        // Speeds strictly between 180 and 181 match no band and earn nothing.
         if (speedKPH > 50 && speedKPH <= 180)
         {
             score += 5;
@@ -625,7 +630,7 @@ public class Car3Script : MonoBehaviour
             // The score is stored as a float under "SCORE".
             PlayerPrefs.SetFloat("SCORE", score);
         }
-        else if (speedKPH >= 181 && speedKPH <= 280)
+        else if (speedKPH > 180 && speedKPH <= 280)
         {
             score += 6;
             scoreText.text = score.ToString();

@@ -58,6 +58,8 @@ public class Car4Script : MonoBehaviour
     /// currentVelocity 3.7 gives 3 * 7 = 21 per second while accelerating.
     /// </summary>
     const float UNITSPEEDKPH = 7f;
+    // currentVelocity is the distance covered in one frame at this frame rate.
+    const float FRAMESPERSECOND = 60f;
     int shakeHashID = Animator.StringToHash("isShake");
     bool isPaused = false;
     public AudioSource[] audioClip;
@@ -377,13 +379,19 @@ public class Car4Script : MonoBehaviour
             {
                 if (rotateLeft)
                 {
-                    audioClip[6].Play();
+                    if (!audioClip[6].isPlaying)
+                    {
+                        audioClip[6].Play();
+                    }
                     driftMarks_R.SetActive(true);
                     driftMarks_L.SetActive(false);
                 }
                 else if (rotateRight)
                 {
-                    audioClip[6].Play();
+                    if (!audioClip[6].isPlaying)
+                    {
+                        audioClip[6].Play();
+                    }
                     driftMarks_L.SetActive(true);
                     driftMarks_R.SetActive(false);
                 }
@@ -401,8 +409,8 @@ public class Car4Script : MonoBehaviour
         }
         else 
         {
-            // In the non-accelerate branch boost runs twice per frame, here and in the block
-            // below. The bar drains at double the rate and nitro is added twice.
+            // In the non-accelerate branch boost runs here; the block below runs it while the
+            // accelerator is held.
             if (isBoost && _bar.fillAmount >= 0.05f)
             {
 
@@ -436,13 +444,13 @@ public class Car4Script : MonoBehaviour
                     {
                         driftMarks.SetActive(true);
                     }
-                    // Translate takes currentVelocity per frame, not per second, so movement
-                    // scales with frame rate.
-                    transform.Translate(0, 0, currentVelocity);                    
+                    // Translate takes currentVelocity per frame at 60 fps, scaled by the frame's
+                    // time, so movement does not depend on frame rate.
+                    transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);                    
                 }
                 else
                 {
-                    transform.Translate(0, 0, initialVelocity);
+                    transform.Translate(0, 0, initialVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
               
             }
@@ -454,17 +462,17 @@ public class Car4Script : MonoBehaviour
 
                 if (currentVelocity > 0)
                 {
-                    transform.Translate(0, 0, currentVelocity);
+                    transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
                 else
                 {
-                    transform.Translate(0, 0, initialVelocity);
+                    transform.Translate(0, 0, initialVelocity * FRAMESPERSECOND * Time.deltaTime);
                 }
                 
             }
         }       
 
-        if (isBoost && _bar.fillAmount >= 0.05f)
+        if (accelerate && isBoost && _bar.fillAmount >= 0.05f)
         {
 
             _bar.fillAmount -= (0.1f / m_nitro_usage) * Time.deltaTime;
@@ -496,7 +504,7 @@ public class Car4Script : MonoBehaviour
             UpdateScore();
         } 
 
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && !isPaused)
         {
             BackBtnPressed();
         }
@@ -506,7 +514,7 @@ public class Car4Script : MonoBehaviour
     void AccelerateCar()
     {
         currentVelocity += (accelerationRate * Time.deltaTime);
-        transform.Translate(0, 0, currentVelocity);
+        transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
         Debug.Log(transform.position.z);
       
     }
@@ -527,9 +535,8 @@ public class Car4Script : MonoBehaviour
         else
         {
 
-            // Precedence makes this (int)currentVelocity * 7 + 5 * deltaTime, so most of the
-            // subtraction is per frame and not scaled by time.
-            speedKPH -= (int)currentVelocity * UNITSPEEDKPH + 5f * Time.deltaTime;
+            // This is ((int)currentVelocity * 7 + 5) per second, scaled by deltaTime.
+            speedKPH -= ((int)currentVelocity * UNITSPEEDKPH + 5f) * Time.deltaTime;
             Debug.Log(currentVelocity);
         }
 
@@ -540,7 +547,7 @@ public class Car4Script : MonoBehaviour
     {
         nitroEffect.SetActive(true);
         currentVelocity += (nitroRate * Time.deltaTime);
-        transform.Translate(0, 0, currentVelocity);
+        transform.Translate(0, 0, currentVelocity * FRAMESPERSECOND * Time.deltaTime);
     }
 
     void IncreaseSpeed()
@@ -573,9 +580,9 @@ public class Car4Script : MonoBehaviour
         }
         else
         {
-            // This evaluates as (int)v * 7 - 2.5 * deltaTime. It is not clamped, so speedKPH can
+            // This evaluates as ((int)v * 7 - 2.5) * deltaTime. It is not clamped, so speedKPH can
             // fall below minSpeed for one frame before the next call resets it.
-            speedKPH -= (int)currentVelocity * UNITSPEEDKPH - 2.5f * Time.deltaTime;
+            speedKPH -= ((int)currentVelocity * UNITSPEEDKPH - 2.5f) * Time.deltaTime;
         }
 
         speedText.text = speedKPH.ToString("F0");
@@ -584,7 +591,6 @@ public class Car4Script : MonoBehaviour
 
     void UpdateScore()
     {
-        // Values strictly between 180 and 181 score nothing.
         if (speedKPH > 50 && speedKPH <= 180)
         {
             score += 5;
@@ -592,7 +598,7 @@ public class Car4Script : MonoBehaviour
             // The int score is stored as a float pref.
             PlayerPrefs.SetFloat("SCORE", score);
         }
-        else if (speedKPH >= 181 && speedKPH <= 280)
+        else if (speedKPH > 180 && speedKPH <= 280)
         {
             score += 6;
             scoreText.text = score.ToString();

@@ -274,6 +274,8 @@ public class DrivingTests : EngineTest
         float z = car.transform.position.z;
         EngineHost.RunFrames(10);
         Assert.Equal(z, (float)car.transform.position.z);
+        PressEscape();
+        Assert.False(car.backPanel.activeSelf);
         car.PauseBtnPressed();
         Assert.Equal(1f, Time.timeScale);
         Assert.True(car.pauseBtn.activeSelf);
@@ -358,40 +360,79 @@ public class DrivingTests : EngineTest
 
         EngineHost.RunSeconds(1.1f);
         Assert.False(nearMiss.nearMissUp.activeSelf);
-        car = Drive(number, "OneWay");
+
+        // A trigger that is not the car's child starts while the car is still switched off.
+        stage = Scenes.City();
+        stage.nearMisses[number - 1].transform.parent = null;
+        EngineHost.RunFrames(2);
+        car = stage.cars[number - 1].GetComponent<MonoBehaviour>();
         car.speedKPH = 100f;
         stage.nearMisses[number - 1].gameObject.SendMessage("OnTriggerEnter", enemy);
         Assert.Equal(1, PlayerPrefs.GetInt("NEARMISS"));
     }
 
-    [Fact]
-    public void NitroUsesTheBarAndSpeedsTheCar()
+    [Theory]
+    [InlineData(1, 0.1f)]
+    [InlineData(2, 0.1f)]
+    [InlineData(3, 0.1f)]
+    [InlineData(4, 0.05f)]
+    public void NitroUsesTheBarAndSpeedsTheCar(int number, float usePerSecond)
     {
-        dynamic car = Drive(1, "OneWay");
+        dynamic car = Drive(number, "OneWay");
         car._bar.fillAmount = 0.5f;
         car.PointerEnterNitro();
         EngineHost.RunSeconds(1);
         Assert.True(car.nitroEffect.activeSelf);
-        Assert.InRange((float)car._bar.fillAmount, 0.39f, 0.41f);
-        Assert.Equal(10f, (float)car.currentVelocity);
-        EngineHost.RunSeconds(4);
+        Assert.InRange((float)car._bar.fillAmount, 0.49f - usePerSecond, 0.51f - usePerSecond);
+        Assert.Equal((float)car.finalVelocity, (float)car.currentVelocity);
+        EngineHost.RunSeconds(0.5f / usePerSecond);
         Assert.False(car.nitroEffect.activeSelf);
         Assert.True(car._bar.fillAmount <= 0.05f);
     }
 
-    [Fact]
-    public void TheBrakeSlowsTheCarAndLightsTheBrakeLights()
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
+    [InlineData(4)]
+    public void TheShownSpeedFallsOverTimeWhenCoastingAndFasterWhenBraking(int number)
     {
-        dynamic car = Drive(2, "OneWay");
+        dynamic car = Drive(number, "OneWay");
         car.PointerEnterAccelerator();
-        EngineHost.RunSeconds(4);
+        EngineHost.RunSeconds(6);
         car.PointerExitAccelerator();
+        float speed = car.speedKPH;
+        float velocity = car.currentVelocity;
+        EngineHost.RunSeconds(0.5f);
+        float coasting = car.speedKPH;
+        Assert.InRange(coasting, (speed + 25) / 2, speed - 1);
         car.PointerEnterBrake();
         Assert.True(car.brakeLight1.activeSelf && car.brakeLight2.activeSelf);
-        EngineHost.RunSeconds(1);
-        Assert.Equal(12f - 4, (float)car.currentVelocity, 1);
-        Assert.Equal(25f, (float)car.speedKPH);
+        EngineHost.RunSeconds(0.5f);
+        Assert.InRange((float)car.speedKPH, 25.1f, coasting - (speed - coasting));
+        Assert.Equal(velocity - 0.5f - 0.5f * car.decelerationBrakeRate, (float)car.currentVelocity, 1);
         car.PointerExitBrake();
         Assert.False(car.brakeLight1.activeSelf);
+    }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
+    [InlineData(4)]
+    public void TheCarCoversTheSameGroundAtThirtyFramesASecondAsAtSixty(int number)
+    {
+        float[] covered = new float[2];
+        foreach (int frames in new[] { 60, 30 })
+        {
+            Reset();
+            EngineHost.frameLength = 1f / frames;
+            dynamic car = Drive(number, "FreeRide");
+            float z = car.transform.position.z;
+            car.PointerEnterAccelerator();
+            EngineHost.RunSeconds(6);
+            covered[frames / 30 - 1] = car.transform.position.z - z;
+        }
+        Assert.InRange(covered[0], covered[1] * 0.98f, covered[1] * 1.02f);
     }
 }
