@@ -335,10 +335,10 @@ public class Car2Script : MonoBehaviour
         //Car2 Handling for Accelerometer
 
         Vector3 carMovementAccelerometer;
-        var accelerator = Input.acceleration;
+        var acceleration = Input.acceleration;
 
-        accelerator = FixAcceleration(accelerator);
-        carMovementAccelerometer = new Vector3(accelerator.x, 0, 0);
+        acceleration = FixAcceleration(acceleration);
+        carMovementAccelerometer = new Vector3(acceleration.x, 0, 0);
         // The tilt sets the sideways velocity each physics step. Forward motion comes only from
         // transform.Translate in Update.
         rb.velocity = carMovementAccelerometer * tiltspeed;
@@ -348,7 +348,7 @@ public class Car2Script : MonoBehaviour
         rb.position = new Vector3(transform.position.x, 0, transform.position.z);
         // A dead zone of ±0.1 keeps small hand tremors from triggering the lean animation or skid
         // marks.
-        if (accelerator.x > 0.1)
+        if (acceleration.x > 0.1)
         {
             rotateRight = true;
             rotateLeft = false;
@@ -357,7 +357,7 @@ public class Car2Script : MonoBehaviour
                 transform.Rotate(0, 0, 0);
             }
         }
-        else if (accelerator.x < -0.1)
+        else if (acceleration.x < -0.1)
         {
             rotateRight = false;
             rotateLeft = true;
@@ -824,14 +824,14 @@ public class Car2Script : MonoBehaviour
     private void UpgradeC2()
     {
 
-        float maxSpeedC1 = PlayerPrefs.GetFloat("MAXSPEEDC2");
-        float maxAccelerationC1 = PlayerPrefs.GetFloat("MAXACCELERATIONC2");
+        float maxSpeedC2 = PlayerPrefs.GetFloat("MAXSPEEDC2");
+        float maxAccelerationC2 = PlayerPrefs.GetFloat("MAXACCELERATIONC2");
         float maxHandlingC2 = PlayerPrefs.GetFloat("MAXHANDLINGC2");
         float maxBrakingC2 = PlayerPrefs.GetFloat("MAXBRAKINGC2");
         float maxNitroC2 = PlayerPrefs.GetFloat("MAXNITROC2");
 
-        SpeedDeterminer(maxSpeedC1);
-        AccelerationDeterminer(maxAccelerationC1);
+        SpeedDeterminer(maxSpeedC2);
+        AccelerationDeterminer(maxAccelerationC2);
         HandlingDeterminer(maxHandlingC2);
         BrakeDeterminer(maxBrakingC2);
         NitroDeterminer(maxNitroC2);

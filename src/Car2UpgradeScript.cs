@@ -55,7 +55,7 @@ public class Car2UpgradeScript : MonoBehaviour
 	private static float MAXSPEEDINITPRICEC2;
 	private static float ACCELERATIONINITPRICEC2;
 	private static float HandlingInitPriceC2;
-	private static float BRAKINGINITPRICEC1;
+	private static float BRAKINGINITPRICEC2;
 	private static float NITROINITPRICEC2;
 
 
@@ -169,13 +169,13 @@ public class Car2UpgradeScript : MonoBehaviour
 		// A missing or non-positive price falls back to 1500.
 		if (PlayerPrefs.GetFloat("BRAKINGINITPRICEC2") <= 0)
 		{
-			BRAKINGINITPRICEC1 = 1500;
-			BrakePriceText.text = BRAKINGINITPRICEC1.ToString ();
+			BRAKINGINITPRICEC2 = 1500;
+			BrakePriceText.text = BRAKINGINITPRICEC2.ToString ();
 		}
 		else
 		{
 			BrakePriceText.text = PlayerPrefs.GetFloat("BRAKINGINITPRICEC2").ToString ();
-			BRAKINGINITPRICEC1 = float.Parse (BrakePriceText.text.ToString());
+			BRAKINGINITPRICEC2 = float.Parse (BrakePriceText.text.ToString());
 		}
 
 
@@ -489,7 +489,7 @@ public class Car2UpgradeScript : MonoBehaviour
 
 	public void UpgradeBraking()
 	{
-		if (coins > BRAKINGINITPRICEC1 && MaxBrakingvalue < maxBrakingVal)
+		if (coins > BRAKINGINITPRICEC2 && MaxBrakingvalue < maxBrakingVal)
 		{
 
 			audioClip.Play();
@@ -499,15 +499,15 @@ public class Car2UpgradeScript : MonoBehaviour
 
 			SetBrakeUpgradeImages(MaxBrakingvalue);
 
-			coins = coins - (int)BRAKINGINITPRICEC1;
+			coins = coins - (int)BRAKINGINITPRICEC2;
 
 			CoinsText.text = coins.ToString();
-			BRAKINGINITPRICEC1 = BRAKINGINITPRICEC1 + coinsToIncreaseAfterBrakeUpgrade;
-			BrakePriceText.text = BRAKINGINITPRICEC1.ToString();
+			BRAKINGINITPRICEC2 = BRAKINGINITPRICEC2 + coinsToIncreaseAfterBrakeUpgrade;
+			BrakePriceText.text = BRAKINGINITPRICEC2.ToString();
 
 
 			PlayerPrefs.SetFloat ("MAXBRAKINGC2", MaxBrakingvalue);
-			PlayerPrefs.SetFloat("BRAKINGINITPRICEC2", BRAKINGINITPRICEC1);
+			PlayerPrefs.SetFloat("BRAKINGINITPRICEC2", BRAKINGINITPRICEC2);
 			PlayerPrefs.SetInt("COINS", coins);
 
 

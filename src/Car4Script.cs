@@ -91,7 +91,7 @@ public class Car4Script : MonoBehaviour
         speedText.text = speedKPH.ToString();
 
         // Upgrades add to the Inspector values, so the rates and caps are base plus upgrade level.
-        UpgradeC1();
+        UpgradeC4();
        
         if (way == "TimeAttack")
         {
@@ -270,16 +270,16 @@ public class Car4Script : MonoBehaviour
 
     void FixedUpdate()
     {
-        Vector3 Move;
+        Vector3 movement;
 
         Vector3 tilt = Input.acceleration;
         Vector3 correctedTilt = FixAcceleration(tilt);
 
-        Move = new Vector3(correctedTilt.x, 0.0f, 0.0f);
+        movement = new Vector3(correctedTilt.x, 0.0f, 0.0f);
 
         // Tilt sets only the sideways velocity and replaces the whole velocity each step. Forward
         // motion comes from Translate in Update.
-        rb.velocity = (Move * tiltspeed);
+        rb.velocity = (movement * tiltspeed);
 
         Vector3 pos = rb.velocity;
 
@@ -738,7 +738,7 @@ public class Car4Script : MonoBehaviour
     /// Reads the C4 upgrade levels. A missing key reads as 0, which matches no level and leaves the
     /// base value.
     /// </summary>
-    void UpgradeC1()
+    void UpgradeC4()
     {
         float ms = PlayerPrefs.GetFloat("MAXSPEEDC4");
         float ma = PlayerPrefs.GetFloat("MAXACCELERATIONC4");

@@ -66,8 +66,8 @@ public class GameFinishManagerScript : MonoBehaviour
 
         scoreText.text = score.ToString();
         // One coin per full 100 points; a score of 1250 gives 12.
-        int scorecions = (int)score / 100;
-        scoreCoinsText.text = scorecions.ToString();
+        int scoreCoins = (int)score / 100;
+        scoreCoinsText.text = scoreCoins.ToString();
 
         nearMissPointsText.text = nearMiss.ToString();
         // Five coins per near miss, so 7 near misses give 35.

@@ -43,8 +43,8 @@ namespace UnityEngine.Purchasing
     {
         void OnInitialized(IStoreController controller, IExtensionProvider extensions);
         void OnInitializeFailed(InitializationFailureReason error);
-        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
-        void OnPurchaseFailed(Product i, PurchaseFailureReason p);
+        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args);
+        void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason);
     }
 
     public interface IStoreController
