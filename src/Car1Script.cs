@@ -477,7 +477,7 @@ public class Car1Script : MonoBehaviour
         {
             // As in DecreaseSpeed, the whole term is scaled by deltaTime. At currentVelocity 4
             // braking takes about 17 km/h a second off the display.
-            speedKPH =  speedKPH - ((int)currentVelocity * 3 + 5) * Time.deltaTime;
+            speedKPH =  speedKPH - ((int)currentVelocity * UNITSPEEDKPH + 5) * Time.deltaTime;
         }
         speedText.text = speedKPH.ToString("F0");
     }
@@ -506,7 +506,7 @@ public class Car1Script : MonoBehaviour
     private void IncreaseNitroSpeed()
     {
         //nitro hizlandirma
-        speedKPH = speedKPH + ((int)currentVelocity *3) * Time.deltaTime; 
+        speedKPH = speedKPH + ((int)currentVelocity * UNITSPEEDKPH) * Time.deltaTime; 
         if (speedKPH >= maxSpeed)
         {
             speedKPH = Random.Range(maxSpeed - 3, maxSpeed + 3);
@@ -524,7 +524,7 @@ public class Car1Script : MonoBehaviour
         {
             // The whole term is scaled by deltaTime. Example: at currentVelocity 6 about 15.5 km/h
             // is removed each second until minSpeed stops it.
-            speedKPH = speedKPH - ((int)currentVelocity * 3 - 2.5f) * Time.deltaTime; 
+            speedKPH = speedKPH - ((int)currentVelocity * UNITSPEEDKPH - 2.5f) * Time.deltaTime; 
         }
         speedText.text = speedKPH.ToString("F0");
     }
