@@ -257,7 +257,6 @@ public class Car1Script : MonoBehaviour
         // Only the x tilt is used; the car slides sideways at fixedAcceleration.x * tiltspeed.
         normalizedAcceleration = new Vector3(fixedAcceleration.x, 0, 0); //sadece x eksenini alalim. tilt veri
         rb.velocity = normalizedAcceleration * tiltspeed;
-        Vector3 vel1 = rb.velocity;
         // Pins y to 0 so the car stays on the road plane.
         rb.position = new Vector3(transform.position.x, 0, transform.position.z);
 
@@ -286,8 +285,7 @@ public class Car1Script : MonoBehaviour
     Vector3 FixAcceleration(Vector3 acceleration)
     {
         // calibrationQuaternion is never assigned here, so it keeps the default all-zero value.
-        Vector3 fixedAcceleration = calibrationQuaternion * acceleration;
-        return fixedAcceleration;
+        return calibrationQuaternion * acceleration;
     }
 
     void Update()

@@ -128,7 +128,7 @@ public class Car1UpgradeScript : MonoBehaviour
             // the field holds exactly what the player sees.
             MaxSpeedPriceText.text = PlayerPrefs.GetFloat("MAXSPEEDINITPRICEC1").ToString();
             Debug.Log("after ppfs set" + MAXSPEEDINITPRICEC1);
-            MAXSPEEDINITPRICEC1 = (float.Parse(MaxSpeedPriceText.text.ToString()));
+            MAXSPEEDINITPRICEC1 = float.Parse(MaxSpeedPriceText.text);
             Debug.Log("after text set" + MAXSPEEDINITPRICEC1);
         }
         // The default acceleration price is 800. The else branch loads the saved price the same
@@ -142,7 +142,7 @@ public class Car1UpgradeScript : MonoBehaviour
         {
             AccelerationPriceText.text = PlayerPrefs.GetFloat("ACCELERATIONINITPRICEC1").ToString();
             Debug.Log("after ppfs set" + ACCELERATIONINITPRICEC1);
-            ACCELERATIONINITPRICEC1 = (float.Parse(AccelerationPriceText.text.ToString()));
+            ACCELERATIONINITPRICEC1 = float.Parse(AccelerationPriceText.text);
             Debug.Log("after text set" + ACCELERATIONINITPRICEC1);
         }
         // The default handling price is 1200. This key uses mixed case, unlike the other price
@@ -155,7 +155,7 @@ public class Car1UpgradeScript : MonoBehaviour
         else
         {
             HandlingPriceText.text = PlayerPrefs.GetFloat("HandlingInitPriceC1").ToString();
-            HandlingInitPriceC1 = (float.Parse(HandlingPriceText.text.ToString()));
+            HandlingInitPriceC1 = float.Parse(HandlingPriceText.text);
         }
         // The default braking price is 1300.
         if (PlayerPrefs.GetFloat("BRAKINGINITPRICEC1") <= 0f)
@@ -166,7 +166,7 @@ public class Car1UpgradeScript : MonoBehaviour
         else
         {
             BrakePriceText.text = PlayerPrefs.GetFloat("BRAKINGINITPRICEC1").ToString();
-            BRAKINGINITPRICEC1 = float.Parse(BrakePriceText.text.ToString());
+            BRAKINGINITPRICEC1 = float.Parse(BrakePriceText.text);
         }
         // The default nitro price is 1500.
         if (PlayerPrefs.GetFloat("NITROINITPRICEC1") <= 0f)
@@ -177,7 +177,7 @@ public class Car1UpgradeScript : MonoBehaviour
         else
         {
             NitroPriceText.text = PlayerPrefs.GetFloat("NITROINITPRICEC1").ToString();
-            NITROINITPRICEC1 = float.Parse(NitroPriceText.text.ToString());
+            NITROINITPRICEC1 = float.Parse(NitroPriceText.text);
         }
 
         // GetInt returns 0 when no coins have been saved.

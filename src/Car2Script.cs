@@ -343,7 +343,6 @@ public class Car2Script : MonoBehaviour
         // transform.Translate in Update.
         rb.velocity = carMovementAccelerometer * tiltspeed;
 
-        Vector3 carSlide = rb.velocity;
         // Keeps the car pinned at y = 0 so collisions cannot lift it off the road.
         rb.position = new Vector3(transform.position.x, 0, transform.position.z);
         // A dead zone of ±0.1 keeps small hand tremors from triggering the lean animation or skid
@@ -373,8 +372,7 @@ public class Car2Script : MonoBehaviour
     {
         // The tilt is rotated by the calibration quaternion. This field is never assigned here, so
         // it stays at its default value.
-        Vector3 fixedAcceleration = calibrationQuaternion * acceleration;
-        return fixedAcceleration;
+        return calibrationQuaternion * acceleration;
     }
 
     void Update()

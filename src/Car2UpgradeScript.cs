@@ -126,7 +126,7 @@ public class Car2UpgradeScript : MonoBehaviour
 			// label text. The label and the field therefore hold the same number.
 			MaxSpeedPriceText.text = PlayerPrefs.GetFloat ("MAXSPEEDINITPRICEC2").ToString ();
 			Debug.Log ("after ppfs set" + MAXSPEEDINITPRICEC2);
-			MAXSPEEDINITPRICEC2 = float.Parse (MaxSpeedPriceText.text.ToString());
+			MAXSPEEDINITPRICEC2 = float.Parse (MaxSpeedPriceText.text);
 			Debug.Log ("after text set" + MAXSPEEDINITPRICEC2);
 		}
 
@@ -143,7 +143,7 @@ public class Car2UpgradeScript : MonoBehaviour
 		{
 			AccelerationPriceText.text = PlayerPrefs.GetFloat ("ACCELERATIONINITPRICEC2").ToString ();
 			Debug.Log ("after ppfs set" + ACCELERATIONINITPRICEC2);
-			ACCELERATIONINITPRICEC2 = float.Parse (AccelerationPriceText.text.ToString());
+			ACCELERATIONINITPRICEC2 = float.Parse (AccelerationPriceText.text);
 			Debug.Log ("after text set" + ACCELERATIONINITPRICEC2);
 		}
 
@@ -175,7 +175,7 @@ public class Car2UpgradeScript : MonoBehaviour
 		else
 		{
 			BrakePriceText.text = PlayerPrefs.GetFloat("BRAKINGINITPRICEC2").ToString ();
-			BRAKINGINITPRICEC2 = float.Parse (BrakePriceText.text.ToString());
+			BRAKINGINITPRICEC2 = float.Parse (BrakePriceText.text);
 		}
 
 
@@ -190,7 +190,7 @@ public class Car2UpgradeScript : MonoBehaviour
 		else
 		{
 			NitroPriceText.text = PlayerPrefs.GetFloat("NITROINITPRICEC2").ToString ();
-			NITROINITPRICEC2 = float.Parse (NitroPriceText.text.ToString());
+			NITROINITPRICEC2 = float.Parse (NitroPriceText.text);
 		}
 
 

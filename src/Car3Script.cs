@@ -324,7 +324,6 @@ public class Car3Script : MonoBehaviour
         // Steering replaces the whole rigidbody velocity with a sideways component only. Forward
         // motion comes entirely from the Translate calls in Update.
         rb.velocity = direction * tiltspeed;
-        Vector3 dir = rb.velocity;
 
         //zero out the Y-axis 
         rb.position = new Vector3(transform.position.x, 0, transform.position.z);
@@ -355,8 +354,7 @@ public class Car3Script : MonoBehaviour
     Vector3 FixAcceleration(Vector3 acceleration)
     {
         //Zero out the unity, accelerometers calibration is set at base,forward and left when initializing
-        Vector3 fixedAcceleration = calibrationQuaternion * acceleration;
-        return fixedAcceleration;
+        return calibrationQuaternion * acceleration;
     }
 
 

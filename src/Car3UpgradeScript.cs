@@ -156,7 +156,7 @@ public class Car3UpgradeScript : MonoBehaviour
             Debug.Log("after ppfs set" + MAXSPEEDINITPRICEC3); 
             // float.Parse uses the current culture. The text comes from float.ToString in the same
             // culture, so the two agree.
-            MAXSPEEDINITPRICEC3 = float.Parse(MaxSpeedPriceText.text.ToString());
+            MAXSPEEDINITPRICEC3 = float.Parse(MaxSpeedPriceText.text);
 
             Debug.Log("after text set" + MAXSPEEDINITPRICEC3);
         }
@@ -171,7 +171,7 @@ public class Car3UpgradeScript : MonoBehaviour
             AccelerationPriceText.text = PlayerPrefs.GetFloat("ACCELERATIONINITPRICEC3").ToString();
 
             Debug.Log("after ppfs set" + ACCELERATIONINITPRICEC3);
-            ACCELERATIONINITPRICEC3 = float.Parse(AccelerationPriceText.text.ToString());
+            ACCELERATIONINITPRICEC3 = float.Parse(AccelerationPriceText.text);
 
             Debug.Log("after text set" + ACCELERATIONINITPRICEC3);
         }
@@ -183,7 +183,7 @@ public class Car3UpgradeScript : MonoBehaviour
         else
         {
             HandlingPriceText.text = PlayerPrefs.GetFloat("HandlingInitPriceC3").ToString();
-            HandlingInitPriceC3 = float.Parse(HandlingPriceText.text.ToString());
+            HandlingInitPriceC3 = float.Parse(HandlingPriceText.text);
         }
         if (PlayerPrefs.GetFloat("BRAKINGINITPRICEC3") <= 0)
         {
@@ -193,7 +193,7 @@ public class Car3UpgradeScript : MonoBehaviour
         else
         {
             BrakePriceText.text = PlayerPrefs.GetFloat("BRAKINGINITPRICEC3").ToString();
-            BRAKINGINITPRICEC3 = float.Parse(BrakePriceText.text.ToString());
+            BRAKINGINITPRICEC3 = float.Parse(BrakePriceText.text);
         }
         if (PlayerPrefs.GetFloat("NITROINITPRICEC3") <= 0)
         {
@@ -203,7 +203,7 @@ public class Car3UpgradeScript : MonoBehaviour
         else
         {
             NitroPriceText.text = PlayerPrefs.GetFloat("NITROINITPRICEC3").ToString();
-            NITROINITPRICEC3 = float.Parse(NitroPriceText.text.ToString());
+            NITROINITPRICEC3 = float.Parse(NitroPriceText.text);
         }
 
         // Coins are read once here. After this, purchases change the local count and write it

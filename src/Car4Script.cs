@@ -281,8 +281,6 @@ public class Car4Script : MonoBehaviour
         // motion comes from Translate in Update.
         rb.velocity = (movement * tiltspeed);
 
-        Vector3 pos = rb.velocity;
-
         // Pins y to 0 so the car stays on the road plane.
         rb.position = new Vector3(transform.position.x, 0.0f, transform.position.z);
 
@@ -317,8 +315,7 @@ public class Car4Script : MonoBehaviour
     {
         // calibrationQuaternion is never assigned, so it is the all-zero default. Multiplying by
         // it does not leave the raw device tilt unchanged.
-        Vector3 fixedAcceleration = calibrationQuaternion * acceleration;
-        return fixedAcceleration;
+        return calibrationQuaternion * acceleration;
     }  
     
     void Update()
@@ -557,7 +554,7 @@ public class Car4Script : MonoBehaviour
         {
             // Once maxSpeed is reached the display jitters randomly within ±3 of it. Nitro instead
             // caps exactly at maxSpeed.
-            speedKPH = (float)(Random.Range(maxSpeed-3f, maxSpeed+3f));
+            speedKPH = Random.Range(maxSpeed-3f, maxSpeed+3f);
         }
         speedText.text = speedKPH.ToString("F0");
     }
@@ -567,7 +564,7 @@ public class Car4Script : MonoBehaviour
         speedKPH += (int)currentVelocity * UNITSPEEDKPH * Time.deltaTime;
         if (speedKPH >= maxSpeed)
         {
-            speedKPH = (float)maxSpeed;
+            speedKPH = maxSpeed;
         }
         speedText.text = speedKPH.ToString("F0");
     }

@@ -131,7 +131,7 @@ public class Car4UpgradeScript : MonoBehaviour
             MaxSpeedPriceText.text = PlayerPrefs.GetFloat("MAXSPEEDINITPRICEC4").ToString();
 
             Debug.Log("after ppfs set" + MAXSPEEDINITPRICEC4);
-            MAXSPEEDINITPRICEC4 = float.Parse(MaxSpeedPriceText.text.ToString());
+            MAXSPEEDINITPRICEC4 = float.Parse(MaxSpeedPriceText.text);
             Debug.Log("after text set" + MAXSPEEDINITPRICEC4);
         }
 
@@ -144,7 +144,7 @@ public class Car4UpgradeScript : MonoBehaviour
         {
             AccelerationPriceText.text = PlayerPrefs.GetFloat("ACCELERATIONINITPRICEC4").ToString();
             Debug.Log("after ppfs set" + ACCELERATIONINITPRICEC4);
-            ACCELERATIONINITPRICEC4 = float.Parse(AccelerationPriceText.text.ToString());
+            ACCELERATIONINITPRICEC4 = float.Parse(AccelerationPriceText.text);
             Debug.Log("after text set" + ACCELERATIONINITPRICEC4);
         }
 
@@ -156,7 +156,7 @@ public class Car4UpgradeScript : MonoBehaviour
         else
         {
             HandlingPriceText.text = PlayerPrefs.GetFloat("HandlingInitPriceC4").ToString();
-            HandlingInitPriceC4 = float.Parse(HandlingPriceText.text.ToString());
+            HandlingInitPriceC4 = float.Parse(HandlingPriceText.text);
         }
 
         if (PlayerPrefs.GetFloat("BRAKINGINITPRICEC4") <= 0.0f)
@@ -167,7 +167,7 @@ public class Car4UpgradeScript : MonoBehaviour
         else
         {
             BrakePriceText.text = PlayerPrefs.GetFloat("BRAKINGINITPRICEC4").ToString();
-            BRAKINGINITPRICEC4 = float.Parse(BrakePriceText.text.ToString());
+            BRAKINGINITPRICEC4 = float.Parse(BrakePriceText.text);
         }
 
         if (PlayerPrefs.GetFloat("NITROINITPRICEC4") <= 0.0f)
@@ -178,7 +178,7 @@ public class Car4UpgradeScript : MonoBehaviour
         else
         {
             NitroPriceText.text = PlayerPrefs.GetFloat("NITROINITPRICEC4").ToString();
-            NITROINITPRICEC4 = float.Parse(NitroPriceText.text.ToString());
+            NITROINITPRICEC4 = float.Parse(NitroPriceText.text);
         }
         //end of assiginigng priceupdateprefb values in order to remember
 
