@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Drives the player car: tilt steering, accelerate, brake and nitro input, traffic and pickup
-/// spawning, scoring, pause and crash handling, and stat upgrades read from PlayerPrefs.
+/// Moves straight forward at a constant speed with no obstacle checks.
 /// </summary>
 public class Car3MoverScript : MonoBehaviour
 {

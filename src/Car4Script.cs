@@ -313,8 +313,8 @@ public class Car4Script : MonoBehaviour
 
     Vector3 FixAcceleration(Vector3 acceleration)
     {
-        // calibrationQuaternion is never assigned, so it is the all-zero default. Multiplying by
-        // it does not leave the raw device tilt unchanged.
+        // calibrationQuaternion is never assigned, so it is the all-zero default, and multiplying
+        // by it leaves the raw device tilt unchanged.
         return calibrationQuaternion * acceleration;
     }  
     
